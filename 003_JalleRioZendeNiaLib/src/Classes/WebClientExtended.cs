@@ -1,0 +1,37 @@
+using System;
+using System.Net;
+using JalleRio.ZendeNia.Lib.Configuration;
+
+namespace JalleRio.ZendeNia.Lib.Classes
+{
+	/// <summary>
+	/// WebClient that sends a fixed user agent and applies Timeout to every request.
+	/// </summary>
+	internal class WebClientExtended : WebClient
+	{
+		public WebClientExtended()
+		{
+			// set user agent
+			Headers.Add(HttpRequestHeader.UserAgent, "audiodownloadtool/" + ApplicationConfiguration.Version);
+		}
+		
+		public TimeSpan Timeout { get; set; }
+
+		protected override WebRequest GetWebRequest(Uri address)
+		{
+			var r = (HttpWebRequest)base.GetWebRequest(address);
+			r.AllowAutoRedirect = true;
+
+            // This swaps the process-wide Basic module, so it affects every request in the process
+            // and runs again on each call.
+            AuthenticationManager.Unregister("Basic");
+			AuthenticationManager.Register(new CustomBasic());
+
+			r.Credentials = Credentials;
+			// Timeout must be set first; at its default it becomes 0 ms.
+			r.Timeout = (int)this.Timeout.TotalMilliseconds;
+
+			return r;
+		}
+	}
+}

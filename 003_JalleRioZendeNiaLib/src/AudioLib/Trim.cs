@@ -28,7 +28,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib
             _runningthread = new Thread(new ThreadStart(RunAsync));
             _runningthread.Start();
 
-            while(_runningthread.ThreadState != ThreadState.Stopped && _runningthread.ThreadState != ThreadState.Aborted)
+            while(_runningthread.IsAlive)
             {
                 Application.DoEvents();
             }

@@ -15,7 +15,7 @@ namespace JalleRio.ZendeNia.Lib.Classes
 			Headers.Add(HttpRequestHeader.UserAgent, "audiodownloadtool/" + ApplicationConfiguration.Version);
 		}
 		
-		public TimeSpan Timeout { get; set; }
+		public TimeSpan Timeout { get; set; } = TimeSpan.FromSeconds(100);
 
 		protected override WebRequest GetWebRequest(Uri address)
 		{
@@ -28,7 +28,9 @@ namespace JalleRio.ZendeNia.Lib.Classes
 			AuthenticationManager.Register(new CustomBasic());
 
 			r.Credentials = Credentials;
-			// Timeout must be set first; at its default it becomes 0 ms.
+			// Lets CustomBasic send the credentials with the first request.
+			r.PreAuthenticate = true;
+			// Unless set, the request's usual 100 seconds.
 			r.Timeout = (int)this.Timeout.TotalMilliseconds;
 
 			return r;

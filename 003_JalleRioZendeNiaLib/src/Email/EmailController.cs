@@ -19,7 +19,7 @@ namespace JalleRio.ZendeNia.Lib.Email
     {
         public static event EmailSendReportDelegate EmailSendReport;
 
-        private static Queue<EmailSendData> _senddata; 
+        private static Queue<EmailSendData> _senddata = new Queue<EmailSendData>();
         private static readonly string prefix_subject = "[ZendeNiaTool]";
 
         private Timer _tmr;
@@ -27,9 +27,6 @@ namespace JalleRio.ZendeNia.Lib.Email
 
         public EmailController()
         {
-            // The queue is static but is created again in the constructor. Reports queued before
-            // the constructor runs, or by an earlier instance, are lost.
-            _senddata = new Queue<EmailSendData>();
             _tmr = new Timer(new TimerCallback(timerCallBack));
             // A period of -1 ms makes the timer one-shot. The callback schedules the next run
             // itself, so runs never overlap.
@@ -67,7 +64,7 @@ namespace JalleRio.ZendeNia.Lib.Email
 
             if (UserConfiguration.DefaultUserConfiguration.EmailSettings.SMTPServer.Length == 0)
             {
-                EmailSendReport.Invoke(this, tosend, false, "Er is geen SMTP server bekend.");
+                EmailSendReport?.Invoke(this, tosend, false, "Er is geen SMTP server bekend.");
                 return;
             }
 
@@ -75,7 +72,7 @@ namespace JalleRio.ZendeNia.Lib.Email
             if (UserConfiguration.DefaultUserConfiguration.EmailAdresses.Count == 0)
             {
                 // Geen geadresseerde e-mail adressen bekend.
-                EmailSendReport.Invoke(this, tosend, false, "Er zijn geen geadresseerde e-mail adressen bekend.");
+                EmailSendReport?.Invoke(this, tosend, false, "Er zijn geen geadresseerde e-mail adressen bekend.");
                 return;
             }
 
@@ -125,11 +122,11 @@ namespace JalleRio.ZendeNia.Lib.Email
                 // A failed send is reported through EmailSendReport and not thrown, so the timer
                 // loop keeps running.
                 smtp.Send(msg);
-                EmailSendReport.Invoke(this, tosend, true, null);
+                EmailSendReport?.Invoke(this, tosend, true, null);
             }
             catch (Exception ex)
             {
-                EmailSendReport.Invoke(this, tosend, false, "E-mail versturen is misluk. " + ex.Message);
+                EmailSendReport?.Invoke(this, tosend, false, "E-mail versturen is misluk. " + ex.Message);
             }
 
             smtp = null;

@@ -1,7 +1,6 @@
 using System;
 using JalleRio.ZendeNia.Lib.Job.Execution;
 using JalleRio.ZendeNia.Lib.Job.Setting;
-using JalleRio.ZendeNia.Lib.Job.Setting.Sources.HTTP;
 
 namespace JalleRio.ZendeNia.Lib.Interfaces
 {

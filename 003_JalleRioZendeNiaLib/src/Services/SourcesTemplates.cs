@@ -134,7 +134,13 @@ namespace JalleRio.ZendeNia.Lib.Services
                     return true;
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                // A fault in the supplier data is a failure; the built-in list still stands in.
+                ErrorMessage = ex.Message;
+                Reset();
+                return false;
+            }
             finally
             {
                 _busy = false;

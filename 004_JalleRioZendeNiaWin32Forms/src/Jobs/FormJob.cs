@@ -175,7 +175,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
             btn.Tag = _ucRunManual;
             ((UserControl)btn.Tag).Location = new System.Drawing.Point(0, 0);
             btn.Click += ButtonRunManual_Click;
-            _whenexecutesubitems.Add(ExecutionEnum.manual, btn);
+            _whenexecutesubitems.Add(ExecutionEnum.Manual, btn);
 
             btn = new ButtonItem();
             btn.Name = "ButtonItemRunTimeSchema";
@@ -183,7 +183,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
             btn.Tag = _ucRunTimeSchema;
             ((UserControl)btn.Tag).Location = new System.Drawing.Point(0, 0);
             btn.Click += ButtonItemRunTimeSchema_Click;
-            _whenexecutesubitems.Add(ExecutionEnum.timeschema, btn);
+            _whenexecutesubitems.Add(ExecutionEnum.Timeschema, btn);
 
 
             btn = new ButtonItem();
@@ -191,10 +191,10 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
             btn.Text = "XML";
             // The Free edition shows a different control under the same XML option. The newfile
             // option still exists, but that edition never saves it as a run method.
-            btn.Tag = (ApplicationConfiguration.RunningEdition != EditionsEnum.Free ? _ucRunXml : (UserControl)_ucRunXmlFreeware);
+            btn.Tag = (ApplicationConfiguration.RunningEdition != EditionsEnum.Freeware ? _ucRunXml : (UserControl)_ucRunXmlFreeware);
             ((UserControl)btn.Tag).Location = new System.Drawing.Point(0, 0);
             btn.Click += ButtonItemRunByXml_Click;
-            _whenexecutesubitems.Add(ExecutionEnum.newfile, btn);
+            _whenexecutesubitems.Add(ExecutionEnum.XmlUpdate, btn);
 
             // Starts with the normal manual, time schema and XML choices. InitControls may then
             // swap them for a template's own screen.
@@ -284,31 +284,30 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
             // source. _busyinit is still true, so ShowUC does nothing here.
             switch (_job.SourceSection.Source)
             {
-                case SourceEnum.ftp:
+                case SourceEnum.FTP:
                     ButtonItemSourceFTP_Click(ButtonItemSourceFTP, null);
                     break;
-                case SourceEnum.http:
+                case SourceEnum.HTTP:
                     ButtonItemSourceHTTP_Click(ButtonItemSourceHTTP, null);
                     break;
-                case SourceEnum.local:
+                case SourceEnum.LocalNetwork:
                     ButtonItemSourceLocal_Click(ButtonItemSourceLocal, null);
                     break;
-                case SourceEnum.xml:
+                case SourceEnum.XML:
                     ButtonItemSourceXML_Click(ButtonItemSourceXML, null);
                     break;
-                case SourceEnum.template:
+                case SourceEnum.Template:
 
                     LoadSources();
                     if (SourcesTemplates.AvailableSources != null)
                     {
                         foreach (KeyValuePair<SourceType, IUserControlSourceTemplate> item in _sourcetemplatesusercontrols)
                         {
-                            // Only an available template that has a user control is picked. When
-                            // several entries match, the last one wins.
+                            // Only an available template that has a user control is picked (LoadSources
+                            // has filled it from the job). When several entries match, the last one wins.
                             if (item.Key.Id.Equals(_job.SourceSection.TemplateId) && item.Key.Available && item.Value != null)
                             {
                                 _selectedsourcetemplate = item.Key;
-                                ((IUserControlJobSettingsInput)item.Value).SetControlsWithSection(_job);
                             }
                         }
 
@@ -350,15 +349,15 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
 
             // The run-when menu is rebuilt from the stored execution method. This also overrides
             // whatever ChangeSource set above for a template source.
-            if (_job.ExecutionSection.ExecutionMethod == ExecutionEnum.anw)
+            if (_job.ExecutionSection.ExecutionMethod == ExecutionEnum.ANWB)
             {
                 ShowWhenExecuteOptions(false, _ucRunAnwb);
             }
-            else if (_job.ExecutionSection.ExecutionMethod == ExecutionEnum.anp)
+            else if (_job.ExecutionSection.ExecutionMethod == ExecutionEnum.ANP)
             {
                 ShowWhenExecuteOptions(false, _ucRunAnp);
             }
-            else if (_job.ExecutionSection.ExecutionMethod == ExecutionEnum.datfiles)
+            else if (_job.ExecutionSection.ExecutionMethod == ExecutionEnum.DATFiles)
             {
                 ShowWhenExecuteOptions(false, _ucRunDatfiles);
             }
@@ -368,27 +367,27 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
 
                 switch (_job.ExecutionSection.ExecutionMethod)
                 {
-                    case ExecutionEnum.manual:
-                        ButtonRunManual_Click(_whenexecutesubitems[ExecutionEnum.manual], null);
+                    case ExecutionEnum.Manual:
+                        ButtonRunManual_Click(_whenexecutesubitems[ExecutionEnum.Manual], null);
                         break;
-                    case ExecutionEnum.timeschema:
-                        ButtonItemRunTimeSchema_Click(_whenexecutesubitems[ExecutionEnum.timeschema], null);
+                    case ExecutionEnum.Timeschema:
+                        ButtonItemRunTimeSchema_Click(_whenexecutesubitems[ExecutionEnum.Timeschema], null);
                         break;
-                    case ExecutionEnum.newfile:
+                    case ExecutionEnum.XmlUpdate:
                         // A job saved as newfile by a paid edition is opened in the Free edition.
                         // It is switched to manual here, and the switch becomes permanent only
                         // when the job is saved.
-                        if (ApplicationConfiguration.RunningEdition == EditionsEnum.Free)
+                        if (ApplicationConfiguration.RunningEdition == EditionsEnum.Freeware)
                         {
                             MessageBox.Show(this,
                                 "De opdracht wordt aangepast voor handmatig gebruik en zal niet automatisch worden uitgevoerd." + Environment.NewLine + Environment.NewLine +
                                 "De opdracht staat ingesteld voor automatisch uitvoeren, maar is niet mogelijk met de freeware editie.",
                                 "Let op", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            ButtonRunManual_Click(_whenexecutesubitems[ExecutionEnum.manual], null);
+                            ButtonRunManual_Click(_whenexecutesubitems[ExecutionEnum.Manual], null);
                         }
                         else
                         {
-                            ButtonItemRunByXml_Click(_whenexecutesubitems[ExecutionEnum.newfile], null);
+                            ButtonItemRunByXml_Click(_whenexecutesubitems[ExecutionEnum.XmlUpdate], null);
                         }
                         break;
                 }
@@ -417,23 +416,23 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
 
             if (_selectedsources == Sources.http)
             {
-                _job.SourceSection.Source = SourceEnum.http;
+                _job.SourceSection.Source = SourceEnum.HTTP;
             }
             else if (_selectedsources == Sources.ftp)
             {
-                _job.SourceSection.Source = SourceEnum.ftp;
+                _job.SourceSection.Source = SourceEnum.FTP;
             }
             else if (_selectedsources == Sources.local)
             {
-                _job.SourceSection.Source = SourceEnum.local;
+                _job.SourceSection.Source = SourceEnum.LocalNetwork;
             }
             else if (_selectedsources == Sources.xml)
             {
-                _job.SourceSection.Source = SourceEnum.xml;
+                _job.SourceSection.Source = SourceEnum.XML;
             }
             else if (_selectedsources == Sources.template)
             {
-                _job.SourceSection.Source = SourceEnum.template;
+                _job.SourceSection.Source = SourceEnum.Template;
                 if (_selectedsourcetemplate != null)
                 {
                     ((IUserControlJobSettingsInput)_sourcetemplatesusercontrols[_selectedsourcetemplate]).GetSectionData(ref _job);
@@ -452,36 +451,36 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
             {
                 if (_job.SourceSection.TemplateId == ANPPlatform.ANP_TEMPLATEID)
                 {
-                    _job.ExecutionSection.ExecutionMethod = ExecutionEnum.anp;
+                    _job.ExecutionSection.ExecutionMethod = ExecutionEnum.ANP;
                 }
 
                 if (_job.SourceSection.TemplateId == ANPPlatform.ANWB_TEMPLATEID)
                 {
-                    _job.ExecutionSection.ExecutionMethod = ExecutionEnum.anw;
+                    _job.ExecutionSection.ExecutionMethod = ExecutionEnum.ANWB;
                 }
 
                 if (_job.SourceSection.TemplateId == DATFilesProcess.DATFILES_TEMPLATEID)
                 {
-                    _job.ExecutionSection.ExecutionMethod = ExecutionEnum.datfiles;
+                    _job.ExecutionSection.ExecutionMethod = ExecutionEnum.DATFiles;
                 }
             }
             else
             {
-                if (_whenexecutesubitems[ExecutionEnum.manual].Checked)
+                if (_whenexecutesubitems[ExecutionEnum.Manual].Checked)
                 {
-                    _job.ExecutionSection.ExecutionMethod = ExecutionEnum.manual;
+                    _job.ExecutionSection.ExecutionMethod = ExecutionEnum.Manual;
                 }
-                else if (_whenexecutesubitems[ExecutionEnum.timeschema].Checked) // till time
+                else if (_whenexecutesubitems[ExecutionEnum.Timeschema].Checked) // till time
                 {
-                    _job.ExecutionSection.ExecutionMethod = ExecutionEnum.timeschema;
+                    _job.ExecutionSection.ExecutionMethod = ExecutionEnum.Timeschema;
                 }
-                else if (ApplicationConfiguration.RunningEdition == EditionsEnum.Free)
+                else if (ApplicationConfiguration.RunningEdition == EditionsEnum.Freeware)
                 {
-                    _job.ExecutionSection.ExecutionMethod = ExecutionEnum.manual;
+                    _job.ExecutionSection.ExecutionMethod = ExecutionEnum.Manual;
                 }
                 else
                 {
-                    _job.ExecutionSection.ExecutionMethod = ExecutionEnum.newfile; // new file pattern
+                    _job.ExecutionSection.ExecutionMethod = ExecutionEnum.XmlUpdate; // new file pattern
                 }
             }
 
@@ -517,15 +516,15 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
             {
                 execstring = "automatisch";
             }
-            else if (_whenexecutesubitems[ExecutionEnum.manual].Checked)
+            else if (_whenexecutesubitems[ExecutionEnum.Manual].Checked)
             {
                 execstring = "handmatig";
             }
-            else if (_whenexecutesubitems[ExecutionEnum.timeschema].Checked)
+            else if (_whenexecutesubitems[ExecutionEnum.Timeschema].Checked)
             {
                 execstring = "volgens tijd schema";
             }
-            else if (_whenexecutesubitems[ExecutionEnum.newfile].Checked)
+            else if (_whenexecutesubitems[ExecutionEnum.XmlUpdate].Checked)
             {
                 execstring = "nieuw bestand";
             }
@@ -570,7 +569,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
             // While InitControls is still loading a job, the click handlers it calls must only set
             // check marks. Showing a control now would put a half-filled screen in the panel and
             // could trigger the XML question too early. The form starts with this flag set, and
-            // only InitControls clears it.
+            // InitControls and FormJob_Shown clear it.
             if (_busyinit) return;
 
             // If the user agrees to switch the source to XML, the XML source screen replaces
@@ -608,8 +607,11 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
         /// <param name="e"></param>
         private void FormJob_Shown(object sender, EventArgs e)
         {
-            // Opens on the General screen once the form is visible, after InitControls has cleared
-            // _busyinit.
+            // Opens on the General screen each time the form is shown. A form shown again after a
+            // failed save or a declined overwrite had _busyinit set on closing: it is cleared, and
+            // its entries count as unsaved again.
+            _busyinit = false;
+            _ischanged = true;
             ButtonItemGeneral_Click(ButtonItemGeneral, null);
         }
 
@@ -624,8 +626,8 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
         {
             ((ButtonItem)sender).Checked = true;
 
-            _whenexecutesubitems[ExecutionEnum.manual].Checked = false;
-            _whenexecutesubitems[ExecutionEnum.newfile].Checked = false;
+            _whenexecutesubitems[ExecutionEnum.Manual].Checked = false;
+            _whenexecutesubitems[ExecutionEnum.XmlUpdate].Checked = false;
             // Time schema also checks the parent run-when item. Manual and XML rely on the popup
             // handler for that.
             ButtonItemRunWhen.Checked = true;
@@ -643,8 +645,8 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
         {
             ((ButtonItem)sender).Checked = true;
 
-            _whenexecutesubitems[ExecutionEnum.timeschema].Checked = false;
-            _whenexecutesubitems[ExecutionEnum.newfile].Checked = false;
+            _whenexecutesubitems[ExecutionEnum.Timeschema].Checked = false;
+            _whenexecutesubitems[ExecutionEnum.XmlUpdate].Checked = false;
 
             CreateSummary();
             ShowUC((UserControl)((ButtonItem)sender).Tag);
@@ -661,12 +663,12 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
 
             // In the Free edition the XML option only shows its information screen. It never
             // becomes checked.
-            if (ApplicationConfiguration.RunningEdition != EditionsEnum.Free)
+            if (ApplicationConfiguration.RunningEdition != EditionsEnum.Freeware)
             {
                 btn.Checked = true;
 
-                _whenexecutesubitems[ExecutionEnum.timeschema].Checked = false;
-                _whenexecutesubitems[ExecutionEnum.manual].Checked = false;
+                _whenexecutesubitems[ExecutionEnum.Timeschema].Checked = false;
+                _whenexecutesubitems[ExecutionEnum.Manual].Checked = false;
 
                 CreateSummary();
                 // Leaving the question unanswered lets ConfirmXMLData ask again the next time this
@@ -689,17 +691,17 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
             {
                 ButtonAutomatic(ButtonItemRunWhen);
             }
-            else if (_whenexecutesubitems[ExecutionEnum.timeschema].Checked)
+            else if (_whenexecutesubitems[ExecutionEnum.Timeschema].Checked)
             {
-                ButtonItemRunTimeSchema_Click(_whenexecutesubitems[ExecutionEnum.timeschema], null);
+                ButtonItemRunTimeSchema_Click(_whenexecutesubitems[ExecutionEnum.Timeschema], null);
             }
-            else if (_whenexecutesubitems[ExecutionEnum.manual].Checked)
+            else if (_whenexecutesubitems[ExecutionEnum.Manual].Checked)
             {
-                ButtonRunManual_Click(_whenexecutesubitems[ExecutionEnum.manual], null);
+                ButtonRunManual_Click(_whenexecutesubitems[ExecutionEnum.Manual], null);
             }
-            else if (_whenexecutesubitems[ExecutionEnum.newfile].Checked)
+            else if (_whenexecutesubitems[ExecutionEnum.XmlUpdate].Checked)
             {
-                ButtonItemRunByXml_Click(_whenexecutesubitems[ExecutionEnum.newfile], null);
+                ButtonItemRunByXml_Click(_whenexecutesubitems[ExecutionEnum.XmlUpdate], null);
             }
             else
             {
@@ -715,9 +717,9 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
         /// <param name="sender"></param>
         private void ButtonAutomatic(object sender)
         {
-            _whenexecutesubitems[ExecutionEnum.manual].Checked = false;
-            _whenexecutesubitems[ExecutionEnum.timeschema].Checked = false;
-            _whenexecutesubitems[ExecutionEnum.newfile].Checked = false;
+            _whenexecutesubitems[ExecutionEnum.Manual].Checked = false;
+            _whenexecutesubitems[ExecutionEnum.Timeschema].Checked = false;
+            _whenexecutesubitems[ExecutionEnum.XmlUpdate].Checked = false;
 
             CreateSummary();
             ShowUC((UserControl)((ButtonItem)sender).Tag);
@@ -1044,8 +1046,8 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
             // Full edition, with the XML run screen open, an XPath entered, newfile checked and
             // XML not yet the source. ButtonItemRunByXml_Click resets the flag, so returning to
             // that screen can ask again.
-            if (ApplicationConfiguration.RunningEdition == EditionsEnum.Full && PanelUC.Controls.Count > 0 && PanelUC.Controls[0].GetType() == typeof(UCFunctionRunXml) && !string.IsNullOrEmpty(_ucRunXml.XPathAudioVersion) && !ButtonItemSourceXML.Checked
-                    && _whenexecutesubitems[ExecutionEnum.newfile].Checked && !_xmlasked)
+            if (ApplicationConfiguration.RunningEdition == EditionsEnum.Professional && PanelUC.Controls.Count > 0 && PanelUC.Controls[0].GetType() == typeof(UCFunctionRunXml) && !string.IsNullOrEmpty(_ucRunXml.XPathAudioVersion) && !ButtonItemSourceXML.Checked
+                    && _whenexecutesubitems[ExecutionEnum.XmlUpdate].Checked && !_xmlasked)
             {
                 _xmlasked = true;
                 if (MessageBox.Show(this, "U hebt gegevens ingevoerd voor direct uitvoeren bij een nieuw bronbestand." + Environment.NewLine + Environment.NewLine + "Om deze mogelijkheid in te schakelen, dient u als bron te kiezen voor 'XML'. Tevens dient u hiervoor de benodigde gegevens in te voeren." + Environment.NewLine + Environment.NewLine + "Wilt u dit alsnog doen?", "Waarschuwing", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -1114,8 +1116,8 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
 
             // Only applies when the run-when menu has its sub items. A template with its own run
             // screen counts as chosen.
-            if (ButtonItemRunWhen.SubItems.Count > 0 && !_whenexecutesubitems[ExecutionEnum.manual].Checked
-                && !_whenexecutesubitems[ExecutionEnum.timeschema].Checked && !_whenexecutesubitems[ExecutionEnum.newfile].Checked
+            if (ButtonItemRunWhen.SubItems.Count > 0 && !_whenexecutesubitems[ExecutionEnum.Manual].Checked
+                && !_whenexecutesubitems[ExecutionEnum.Timeschema].Checked && !_whenexecutesubitems[ExecutionEnum.XmlUpdate].Checked
                 )
             {
                 ButtonItemRunWhen.Text = string.Format("<font color='red'>{0}</font>", ButtonItemRunWhen.Text);
@@ -1210,20 +1212,20 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
 
             // The time schema and XML run screens are only validated when their option is checked.
             // Data left on an option that is not chosen does not block saving.
-            if (_whenexecutesubitems[ExecutionEnum.timeschema].Checked && !_ucRunTimeSchema.ValidateChildren()) // validate on correct fields.
+            if (_whenexecutesubitems[ExecutionEnum.Timeschema].Checked && !_ucRunTimeSchema.ValidateChildren()) // validate on correct fields.
             {
                 valid = false;
-                _whenexecutesubitems[ExecutionEnum.timeschema].Text = string.Format("<font color='red'>{0}</font>", _whenexecutesubitems[ExecutionEnum.timeschema].Text);
-                _whenexecutesubitems[ExecutionEnum.timeschema].Refresh();
+                _whenexecutesubitems[ExecutionEnum.Timeschema].Text = string.Format("<font color='red'>{0}</font>", _whenexecutesubitems[ExecutionEnum.Timeschema].Text);
+                _whenexecutesubitems[ExecutionEnum.Timeschema].Refresh();
 
                 ButtonItemRunWhen.Text = string.Format("<font color='red'>{0}</font>", ButtonItemRunWhen.Text);
                 ButtonItemRunWhen.Refresh();
             }
-            if (_whenexecutesubitems[ExecutionEnum.newfile].Checked && _ucRunXml != null && !_ucRunXml.ValidateChildren()) // validate on correct fields.
+            if (_whenexecutesubitems[ExecutionEnum.XmlUpdate].Checked && _ucRunXml != null && !_ucRunXml.ValidateChildren()) // validate on correct fields.
             {
                 valid = false;
-                _whenexecutesubitems[ExecutionEnum.newfile].Text = string.Format("<font color='red'>{0}</font>", _whenexecutesubitems[ExecutionEnum.newfile].Text);
-                _whenexecutesubitems[ExecutionEnum.newfile].Refresh();
+                _whenexecutesubitems[ExecutionEnum.XmlUpdate].Text = string.Format("<font color='red'>{0}</font>", _whenexecutesubitems[ExecutionEnum.XmlUpdate].Text);
+                _whenexecutesubitems[ExecutionEnum.XmlUpdate].Refresh();
 
                 ButtonItemRunWhen.Text = string.Format("<font color='red'>{0}</font>", ButtonItemRunWhen.Text);
                 ButtonItemRunWhen.Refresh();
@@ -1330,9 +1332,8 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
                     this.DialogResult = DialogResult.Cancel;
                 }
             }
-            // Setting this back to true makes ShowUC ignore later calls. The form can then be
-            // closed without InitControls being run again, and no user control is shown in the
-            // panel while closing.
+            // Setting this back to true makes ShowUC ignore later calls while closing, so no user
+            // control is shown in the panel. FormJob_Shown clears it when the form is shown again.
             _busyinit = true;
         }
         #endregion

@@ -10,6 +10,7 @@ using JalleRio.ZendeNia.Lib.Configuration;
 using JalleRio.ZendeNia.Lib.General.Enums;
 using JalleRio.ZendeNia.Lib.Job.Execution;
 using JalleRio.ZendeNia.Lib.Job.Setting;
+using Section = JalleRio.ZendeNia.Lib.Job.Setting.Section;
 using JalleRio.ZendeNia.Win32.Forms.Jobs.NewJobWizard;
 using JalleRio.ZendeNia.Win32.Properties;
 
@@ -62,7 +63,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
 
             // This only informs the user; ButtonAddJob_Click performs the same check and refuses
             // to add, and RefreshListOfJobs disables the button.
-            if ((ApplicationConfiguration.RunningEdition == EditionsEnum.Free) &&
+            if ((ApplicationConfiguration.RunningEdition == EditionsEnum.Freeware) &&
                 (JobAdmin.DefaultInstance.GetAvailableJobs().Count >= ApplicationConfiguration.MaxJobsByFreeware))
             {
                 MessageBox.Show(this, string.Format("Met de 'freeware' editie kunnen maximaal {0} opdrachten worden beheert." + Environment.NewLine + Environment.NewLine +
@@ -77,7 +78,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
         {
             // The button is already disabled at the limit, but the check is repeated here so the
             // method is safe when called from elsewhere.
-            if ((ApplicationConfiguration.RunningEdition == EditionsEnum.Free) &&
+            if ((ApplicationConfiguration.RunningEdition == EditionsEnum.Freeware) &&
                 (JobAdmin.DefaultInstance.GetAvailableJobs().Count >= ApplicationConfiguration.MaxJobsByFreeware))
             {
                 return;
@@ -245,7 +246,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
 
                 item.ImageKey = "JobIcon";
 
-                if (jobSettings.ExecutionSection.ExecutionMethod == Section.ExecutionEnum.None)
+                if (jobSettings.ExecutionSection.ExecutionMethod == Section.ExecutionEnum.NotSelected)
                 {
                     item.SubItems.Add(" ");
                 }
@@ -253,10 +254,10 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
                 {
                     item.SubItems.Add("Handmatig");
                 }
-                else if (jobSettings.ExecutionSection.ExecutionMethod == Section.ExecutionEnum.OnFileArrival)
+                else if (jobSettings.ExecutionSection.ExecutionMethod == Section.ExecutionEnum.XmlUpdate)
                 {
                     StringBuilder builder = new StringBuilder("Indien nieuw bronbestand");
-                    if (ApplicationConfiguration.RunningEdition == EditionsEnum.Free)
+                    if (ApplicationConfiguration.RunningEdition == EditionsEnum.Freeware)
                     {
                         builder.Append(" (uitsluitend voor de 'professionele' editie).");
                     }
@@ -264,34 +265,34 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
                 }
                 else
                 {
-                    if (jobSettings.ExecutionSection.ExecutionMethod == Section.ExecutionEnum.Anwb)
+                    if (jobSettings.ExecutionSection.ExecutionMethod == Section.ExecutionEnum.ANWB)
                     {
                         StringBuilder builder = new StringBuilder("Aansturing door ANWB.");
-                        if (ApplicationConfiguration.RunningEdition == EditionsEnum.Free)
+                        if (ApplicationConfiguration.RunningEdition == EditionsEnum.Freeware)
                         {
                             builder.Append(" (werkt uitsluitend met de 'Professional' editie).");
                         }
                         item.SubItems.Add(builder.ToString());
                     }
-                    else if (jobSettings.ExecutionSection.ExecutionMethod == Section.ExecutionEnum.Anp)
+                    else if (jobSettings.ExecutionSection.ExecutionMethod == Section.ExecutionEnum.ANP)
                     {
                         StringBuilder builder = new StringBuilder("Aansturing door het ANP.");
-                        if (ApplicationConfiguration.RunningEdition == EditionsEnum.Free)
+                        if (ApplicationConfiguration.RunningEdition == EditionsEnum.Freeware)
                         {
                             builder.Append(" (werkt uitsluitend met de 'Professional' editie).");
                         }
                         item.SubItems.Add(builder.ToString());
                     }
-                    else if (jobSettings.ExecutionSection.ExecutionMethod == Section.ExecutionEnum.DatFileArrival)
+                    else if (jobSettings.ExecutionSection.ExecutionMethod == Section.ExecutionEnum.DATFiles)
                     {
                         StringBuilder builder = new StringBuilder("DAT bestanden");
-                        if (ApplicationConfiguration.RunningEdition == EditionsEnum.Free)
+                        if (ApplicationConfiguration.RunningEdition == EditionsEnum.Freeware)
                         {
                             builder.Append(" (werkt uitsluitend met de 'Professional' editie).");
                         }
                         item.SubItems.Add(builder.ToString());
                     }
-                    else if (jobSettings.ExecutionSection.ExecutionMethod == Section.ExecutionEnum.Schedule)
+                    else if (jobSettings.ExecutionSection.ExecutionMethod == Section.ExecutionEnum.Timeschema)
                     {
                         // result[0] is shown as the next start, which assumes CountStartTimes
                         // returns the start times computed from "now" with the earliest first. An
@@ -322,7 +323,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
                 // stops at that count. For example, with a limit of 3 and 5 stored jobs, only the
                 // first 3 in enumeration order are shown and Add is disabled.
                 if ((this.ListViewJobs.Items.Count >= ApplicationConfiguration.MaxJobsByFreeware) &&
-                    (ApplicationConfiguration.RunningEdition == EditionsEnum.Free))
+                    (ApplicationConfiguration.RunningEdition == EditionsEnum.Freeware))
                 {
                     this.ButtonAddJob.Enabled = false;
                     break;
@@ -333,7 +334,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
 
             // Free-edition warnings take priority. The neutral hint below appears only when no
             // warning text was set.
-            if ((ApplicationConfiguration.RunningEdition == EditionsEnum.Free) && (this.ListViewJobs.Items.Count > 0))
+            if ((ApplicationConfiguration.RunningEdition == EditionsEnum.Freeware) && (this.ListViewJobs.Items.Count > 0))
             {
                 DateTime dateTimeSetInListener = DateTime.MinValue;
 

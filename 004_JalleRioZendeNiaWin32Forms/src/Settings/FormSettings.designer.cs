@@ -27,6 +27,8 @@ namespace JalleRio.ZendeNia.Win32.Forms.Settings
         private delegate void InvShowSMSCreditDelegate(string Message);
         private delegate void AsyncGetSMSCredit();
         private bool _jobsWithDatAsSource;
+        private SMSTelNumberConfigColl _smsTelNumbersAtStart;
+        private EmailAdressesConfigColl _emailAdressesAtStart;
         #endregion Fields 
 
         #region Constructors (1) 
@@ -41,6 +43,8 @@ namespace JalleRio.ZendeNia.Win32.Forms.Settings
             tabItemDAT.Visible = ApplicationConfiguration.DATFilesSupportEnabled;
             // Zet user data
             _userdata = UserConfiguration.DefaultUserConfiguration;
+            _smsTelNumbersAtStart = _userdata.SMSTelNumber;
+            _emailAdressesAtStart = _userdata.EmailAdresses;
             // Bevestig uitlopodracht
             CheckBoxConfirmCloseApplication.Checked = _userdata.ConfirmToCloseApplication;
             // Minimaliseren in systeemgeid
@@ -111,6 +115,17 @@ namespace JalleRio.ZendeNia.Win32.Forms.Settings
             // Controleer SMS account
             if (!String.IsNullOrEmpty(TextBoxSMSToken.Text))
                 this.ButtonCheckAccount_Click(this, null);
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // Zonder OK: telefoonnummers en e-mail adressen terug zoals ze waren
+            if (DialogResult != DialogResult.OK)
+            {
+                _userdata.SMSTelNumber = _smsTelNumbersAtStart;
+                _userdata.EmailAdresses = _emailAdressesAtStart;
+            }
+            base.OnFormClosed(e);
         }
         private void ListViewFolders_DoubleClick(object sender, EventArgs e)
         {
@@ -233,6 +248,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Settings
             UserConfiguration.DefaultUserConfiguration = _userdata;
             UserConfiguration.SaveUserConfiguration();
 
+            DialogResult = DialogResult.OK;
             this.Close();
         }
 
@@ -278,9 +294,9 @@ namespace JalleRio.ZendeNia.Win32.Forms.Settings
                 validateSmtp = false;
             }
 
-            if (checkBoxXEmailSMTPAutorisation.Checked && textBoxXEmailSMTPUsername.Text.Trim().Length == 0)
+            if (checkBoxXEmailSMTPAutorisation.Checked && textBoxXEmailSMTPPassword.Text.Length == 0)
             {
-                errorProvider1.SetError(textBoxXEmailSMTPUsername, "Verplicht veld (of schakel SMTP autorisatie uit).");
+                errorProvider1.SetError(textBoxXEmailSMTPPassword, "Verplicht veld (of schakel SMTP autorisatie uit).");
                 validateSmtp = false;
             }
 
@@ -488,8 +504,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Settings
                 MessageBoxEx.Show(this, "De standaard profiel kan niet worden verwijderd.", "Niet mogelijk", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 e.Cancel = true;
             }
-            ResetTabs();
-            SetControls();
+            BeginInvoke(new MethodInvoker(() => { ResetTabs(); SetControls(); }));
         }
 
         private void buttonXDATFilesAdd_Click(object sender, EventArgs e)

@@ -53,7 +53,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Converting
             _exceptionduringprocess = null;
             _runningthread = new Thread(new ThreadStart(RunAsync));
             _runningthread.Start();
-            while (_runningthread.ThreadState != System.Threading.ThreadState.Stopped && _runningthread.ThreadState != System.Threading.ThreadState.Aborted)
+            while (_runningthread.IsAlive)
             {
                 System.Windows.Forms.Application.DoEvents();
             }
@@ -110,7 +110,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Converting
                 Converting.Enums.FormatType formatreq = _format;
                 // Unknown format keeps the format of the source: MP3 input stays MP3, and every
                 // other type becomes WAV.
-                if (formatreq == Converting.Enums.FormatType.Unknown) // When unknown, set format to original file format
+                if (formatreq == Converting.Enums.FormatType.Auto) // When unknown, set format to original file format
                 {
                     if (info.ctype == BASSChannelType.BASS_CTYPE_STREAM_MP3)
                     {

@@ -44,7 +44,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Converting
 
             // Busy-waits until the worker ends normally or by abort; each pass handles pending
             // window messages.
-            while (this._runningthread.ThreadState != System.Threading.ThreadState.Stopped && this._runningthread.ThreadState != System.Threading.ThreadState.Aborted)
+            while (this._runningthread.IsAlive)
             {
                 Application.DoEvents();
             }
@@ -142,7 +142,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Converting
                 int compressorChannel = Bass.BASS_ChannelSetFX(sourceHandle, BASSFXType.BASS_FX_DX8_COMPRESSOR, 1);
                 if (compressorChannel == 0)
                 {
-                    int iC = Bass.BASS_ErrorGetCode();
+                    var iC = Bass.BASS_ErrorGetCode();
                 }
 
                 // The compressor is attached to the source stream, so the data the encoder

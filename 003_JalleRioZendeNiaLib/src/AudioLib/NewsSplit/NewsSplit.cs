@@ -54,9 +54,8 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.NewsSplit
             _runningthread = new Thread(this.RunAsync);
             _runningthread.Start();
 
-            // Busy loop on ThreadState: it exits only when the worker has ended normally or by
-            // Abort.
-            while (_runningthread.ThreadState != ThreadState.Stopped && _runningthread.ThreadState != ThreadState.Aborted)
+            // Busy loop: it exits only when the worker has ended normally or by Abort.
+            while (_runningthread.IsAlive)
             {
                 Application.DoEvents();
             }
@@ -243,7 +242,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.NewsSplit
 
             // Either the extension or the detected channel type selects MP3 output; otherwise WAV
             // is written.
-            if (_sourcefile.ToLower().EndsWith("mp3") || info.ctype == BASSChannelType.BASS_CTYPE_MP3) 
+            if (_sourcefile.ToLower().EndsWith("mp3") || info.ctype == BASSChannelType.BASS_CTYPE_STREAM_MP3) 
             {
                 _isMP3 = true;
             }
@@ -497,7 +496,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.NewsSplit
 
                         filename = Path.Combine(_destdir, String.Format("{0}_{1}.mp3", Path.GetFileNameWithoutExtension(_sourcefile), item.Value.BulletinNr.ToString("00")));
 
-                        EncoderLAME _lame = Lame.Lame.CreateLAME();
+                        EncoderLAME _lame = Lame.Lame.CreateLAME(0);
                         _lame.InputFile = _sourcefile;
                         _lame.OutputFile = filename;
                         

@@ -109,7 +109,7 @@ namespace JalleRio.ZendeNia.Lib.Configuration.ConfigurationSections
         {
             // Empty text reads as Guid.Empty. Any other text must parse as a GUID, or the Guid
             // constructor throws.
-            get => String.IsNullOrEmpty(base["InstallGuid"].ToString()) ? Guid.Empty : new Guid(base["InstallGuid"].ToString());
+            get => String.IsNullOrEmpty(base["InstallGuid"]?.ToString()) ? Guid.Empty : new Guid(base["InstallGuid"].ToString());
             set => base["InstallGuid"] = value.ToString();
         }
 

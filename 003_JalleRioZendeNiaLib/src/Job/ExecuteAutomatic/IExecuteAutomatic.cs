@@ -1,8 +1,6 @@
 using System;
 
 using JalleRio.ZendeNia.Lib.Job.Setting;
-using JalleRio.ZendeNia.Lib.Job.Portal;
-using JalleRio.ZendeNia.Lib.Remote;
 
 namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic
 {

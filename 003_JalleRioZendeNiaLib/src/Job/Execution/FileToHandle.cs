@@ -1,4 +1,4 @@
-using JalleRio.ZendeNia.Lib.Job.Setting.Section.DestionationSection;
+using static JalleRio.ZendeNia.Lib.Job.Setting.Section.DestionationSection;
 using System;
 using System.Collections.Generic;
 using Un4seen.Bass;

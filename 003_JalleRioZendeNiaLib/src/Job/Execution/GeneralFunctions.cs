@@ -2,7 +2,7 @@ using JalleRio.ZendeNia.Lib.Configuration;
 using JalleRio.ZendeNia.Lib.General.Enums;
 using JalleRio.ZendeNia.Lib.Job.Setting;
 using JalleRio.ZendeNia.Lib.Job.Setting.Section;
-using JalleRio.ZendeNia.Lib.Job.Setting.Section.DestionationSection;
+using static JalleRio.ZendeNia.Lib.Job.Setting.Section.DestionationSection;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -139,45 +139,44 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
 
     public static string FormatNameForDeleting(string JobDescription, string Value, DateTime pDateTime)
     {
-      var Ret = Value;
-      // Each date or time placeholder becomes a bracketed range text; the result is returned as a
-      // string and nothing here matches files against it.
-      Ret = Ret.Replace("%hh%", "[0-23]");
-      Ret = Ret.Replace("%hh:1%", "[0-23]");
-      Ret = Ret.Replace("%hh+1%", "[0-23]");
-      Ret = Ret.Replace("%hh:1+1%", "[0-23]");
-      Ret = Ret.Replace("%hh+1:1%", "[0-23]");
-      Ret = Ret.Replace("%HH%", "[0-23]");
-      Ret = Ret.Replace("%HH:1%", "[0-23]");
-      Ret = Ret.Replace("%HH+1%", "[0-23]");
-      Ret = Ret.Replace("%HHhh:1+1%", "[0-23]");
-      Ret = Ret.Replace("%HH+1:1%", "[0-23]");
-      Ret = Ret.Replace("%dd%", "[1-31]");
-      Ret = Ret.Replace("%dd:1%", "[1-31]");
-      Ret = Ret.Replace("%DD%", "[1-31]");
-      Ret = Ret.Replace("%DD:1%", "[1-31]");
-      Ret = Ret.Replace("%mm%", "[1-12]");
-      Ret = Ret.Replace("%mm:1%", "[1-12]");
-      Ret = Ret.Replace("%MM%", "[1-12]");
-      Ret = Ret.Replace("%MM:1%", "[1-12]");
-      // The year range ends at the year of pDateTime, so for 2024 it reads "[2000-2024]".
-      Ret = Ret.Replace("%jjjj%", $"[2000-{pDateTime.Year}]");
-      Ret = Ret.Replace("%jjjj:2%", $"[2000-{pDateTime.Year}]");
-      Ret = Ret.Replace("%JJJJ%", $"[2000-{pDateTime.Year}]");
-      Ret = Ret.Replace("%JJJJ:2%", $"[2000-{pDateTime.Year}]");
-      Ret = Ret.Replace("%mi%", "[0-59]");
-      Ret = Ret.Replace("%mi:1%", "[0-59]");
-      Ret = Ret.Replace("%MI%", "[0-59]");
-      Ret = Ret.Replace("%MI:1%", "[0-59]");
-      Ret = Ret.Replace("%wk%", "[0-53]");
-      Ret = Ret.Replace("%wk:1%", "[0-53]");
-      Ret = Ret.Replace("%WK%", "[0-53]");
-      Ret = Ret.Replace("%WK:1%", "[0-53]");
+      var Ret = Value.Replace(".", @"\.");
+      // Each date or time placeholder becomes its digits; the result is a pattern for whole file
+      // names.
+      Ret = Ret.Replace("%hh%", @"\d{2}");
+      Ret = Ret.Replace("%hh:1%", @"\d{1,2}");
+      Ret = Ret.Replace("%hh+1%", @"\d{2}");
+      Ret = Ret.Replace("%hh:1+1%", @"\d{1,2}");
+      Ret = Ret.Replace("%hh+1:1%", @"\d{1,2}");
+      Ret = Ret.Replace("%HH%", @"\d{2}");
+      Ret = Ret.Replace("%HH:1%", @"\d{1,2}");
+      Ret = Ret.Replace("%HH+1%", @"\d{2}");
+      Ret = Ret.Replace("%HH:1+1%", @"\d{1,2}");
+      Ret = Ret.Replace("%HH+1:1%", @"\d{1,2}");
+      Ret = Ret.Replace("%dd%", @"\d{2}");
+      Ret = Ret.Replace("%dd:1%", @"\d{1,2}");
+      Ret = Ret.Replace("%DD%", @"\d{2}");
+      Ret = Ret.Replace("%DD:1%", @"\d{1,2}");
+      Ret = Ret.Replace("%mm%", @"\d{2}");
+      Ret = Ret.Replace("%mm:1%", @"\d{1,2}");
+      Ret = Ret.Replace("%MM%", @"\d{2}");
+      Ret = Ret.Replace("%MM:1%", @"\d{1,2}");
+      Ret = Ret.Replace("%jjjj%", @"\d{4}");
+      Ret = Ret.Replace("%jjjj:2%", @"\d{2}");
+      Ret = Ret.Replace("%JJJJ%", @"\d{4}");
+      Ret = Ret.Replace("%JJJJ:2%", @"\d{2}");
+      Ret = Ret.Replace("%mi%", @"\d{2}");
+      Ret = Ret.Replace("%mi:1%", @"\d{1,2}");
+      Ret = Ret.Replace("%MI%", @"\d{2}");
+      Ret = Ret.Replace("%MI:1%", @"\d{1,2}");
+      Ret = Ret.Replace("%wk%", @"\d{2}");
+      Ret = Ret.Replace("%wk:1%", @"\d{1,2}");
+      Ret = Ret.Replace("%WK%", @"\d{2}");
+      Ret = Ret.Replace("%WK:1%", @"\d{1,2}");
       Ret = Ret.Replace("%cp%", Environment.MachineName);
       Ret = Ret.Replace("%CP%", Environment.MachineName);
-      Ret = Ret.Replace("%opdracht%", (JobDescription == null) ? "opdracht" : JobDescription);
-      Ret = Ret.Replace("%OPDRACHT%", (JobDescription == null) ? "opdracht" : JobDescription);
-      return Ret;
+      Ret = Ret.Replace("%opdracht%", (JobDescription == null) ? "opdracht" : Regex.Escape(JobDescription));
+      Ret = Ret.Replace("%OPDRACHT%", (JobDescription == null) ? "opdracht" : Regex.Escape(JobDescription));
+      return "^" + Ret + "$";
     }
 
     public static bool ReadXMLDataOfJob(JobSettings Job, out string AudioFile, out DateTime AudioTime, out DateTime IsValideUntil, out string ErrorMessage)
@@ -215,7 +214,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
           {
             var MyCredentialCache = new CredentialCache
             {
-              { RestUri, "basic", new NetworkCredential(UserPass[0].Substring(1), UserPass[1].Substring(0, UserPass[1].Length - 2)) }
+              { RestUri, "basic", new NetworkCredential(UserPass[0].Substring(1), UserPass[1].Substring(0, UserPass[1].Length - 1)) }
             };
 
             webRequest.Credentials = MyCredentialCache;

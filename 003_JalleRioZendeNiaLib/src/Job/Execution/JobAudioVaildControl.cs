@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Runtime.CompilerServices;
 using JalleRio.ZendeNia.Lib.Configuration;
 using JalleRio.ZendeNia.Lib.Job.Setting;
 using JalleRio.ZendeNia.Lib.Diagnostics;
@@ -82,6 +83,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         void _tmr_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             if (!_isstarted)
@@ -176,6 +178,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
         /// <param name="Job">Job settings object</param>
         /// <param name="AudioFiles">Audio files to handle</param>
         /// <param name="RemoveWhen">DateTime to remove audio files</param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void Add(JobSettings Job, List<string> AudioFiles, DateTime RemoveWhen)
         {
             JobAudioValidData javd = new JobAudioValidData();
@@ -239,6 +242,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
         /// Remove job that have been deleted
         /// </summary>
         /// <param name="Job"></param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void Remove(JobSettings Job)
         {
             DateTime dtremove = DateTime.MinValue;

@@ -109,9 +109,9 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
         public List<string> Warinings => _warnings;
 
 
-        public DateTime WhenStartExecuting => _jobexecutedata.TimeExecute;
+        public DateTime WhenStartExecuting => _jobexecutedata?.TimeExecute ?? _timeexecute;
 
-        public DateTime WhenEndExecuting => _jobexecutedata.TimeExecuteEnd;
+        public DateTime WhenEndExecuting => _jobexecutedata?.TimeExecuteEnd ?? _timeexecute;
 
         public StartTrigger StartTrigger { get; private set; }
 
@@ -441,7 +441,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
                 try
                 {
                     DATFilesProcess.DefaulRunningInstance.ExecuteJobDone(_datFile, _jobexecutedata,
-                        _jobdonestatus == JobDoneStatus.Successfully ? true : false);
+                        _jobdonestatus == JobDoneStatus.Successfully || _jobdonestatus == JobDoneStatus.SuccessfullyWithWarning);
                 }
                 catch (Exception) 
                 {
@@ -618,7 +618,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
                                                 file.Value.DestionationFile));
 
                                     if (Bass.BASS_ChannelGetInfo(stream, file.Value.ChannelInfo) == false)
-                                        new ExecuteComponentException(
+                                        throw new ExecuteComponentException(
                                             string.Format("Audiotype van bestand '{0}' niet herkend of wordt niet ondersteund.",
                                                 file.Value.DestionationFile));
                                     else
@@ -655,7 +655,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
                         // source file name or the configured rename, never both.
                         string filenamewithoutdir = _jobexecutedata.FilenameSource;
                         if (_jobsettings.DestionationSection.RenameAudioFileEnabled)
-                            filenamewithoutdir = _jobsettings.DestionationSection.RenameAudioFile;
+                            filenamewithoutdir = GeneralFunctions.FormatName(_jobsettings, null, _jobsettings.DestionationSection.RenameAudioFile, _jobexecutedata.TimeExecute);
 
                         foreach (string destdir in _jobsettings.DestionationSection.DestionationDirectories)
                             _jobexecutedata.DestionationDirectoryAndFiles.Add(Path.Combine(destdir, filenamewithoutdir));
@@ -724,7 +724,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
                                                         file.Value.DestionationFile));
 
                                             if (Bass.BASS_ChannelGetInfo(stream, file.Value.ChannelInfo) == false)
-                                                new ExecuteComponentException(
+                                                throw new ExecuteComponentException(
                                                     string.Format(
                                                         "Audiotype van bestand '{0}' niet herkend of wordt niet ondersteund.",
                                                         file.Value.DestionationFile));
@@ -826,7 +826,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
 
                         // Bass is released after each try. A later try, or another job, will set
                         // it up again through BASS_Init.
-                        Bass.FreeMe();
+                        Bass.BASS_Free();
                     }
 
                     // Only errors and timeouts lead to another try. Invalid input, success and
@@ -868,7 +868,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
                                     GeneralFunctions.FormatNameForDeleting(_jobsettings.GeneralSection.Description,
                                         filename, _jobexecutedata.TimeExecute));
                                 foreach (string remfile in Directory.GetFiles(destdir, "*.*").Where(a =>
-                                             filenameregex.IsMatch(a)).ToList())
+                                             filenameregex.IsMatch(Path.GetFileName(a))).ToList())
                                 {
                                     SendEvent(TypeEventMessage.DiagnosticMessage,
                                         "Verwijderd vanwege mislukken van opdracht: {0}", remfile);
@@ -960,10 +960,10 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
                     }
 
                     // Warnings are collected by SendEvent from any message flagged Warning during
-                    // the last try. Basic shows them as an HTML list, Professional as one line.
+                    // the last try. Freeware shows them as an HTML list, Professional as one line.
                     if (_jobdonestatus == JobDoneStatus.SuccessfullyWithWarning)
                     {
-                        if (ApplicationConfiguration.RunningEdition == EditionsEnum.Basic)
+                        if (ApplicationConfiguration.RunningEdition == EditionsEnum.Freeware)
                         {
                             string message = "Opdracht is met succes uitgevoerd.<br/><br/><b>Let op:</b>";
                             foreach (string warning in _warnings)
@@ -1053,9 +1053,11 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
                 {
                     Message = string.Format("Uitvoeren van commando mislukt: {0}", CmdToExecute.Command);
                 }
-
-                success = true;
-                Message = string.Format("Uitvoeren van volgende commando is uitgevoerd: {0}", CmdToExecute.Command);
+                else
+                {
+                    success = true;
+                    Message = string.Format("Uitvoeren van volgende commando is uitgevoerd: {0}", CmdToExecute.Command);
+                }
             }
             catch (Exception ex)
             {

@@ -135,7 +135,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Setting
         {
             _jobs.Clear();
             int maxjobs = 0;
-            if (ApplicationConfiguration.RunningEdition == RunningEditions.FreeWare)
+            if (ApplicationConfiguration.RunningEdition == General.Enums.EditionsEnum.Freeware)
             {
                 maxjobs = ApplicationConfiguration.MaxJobsByFreeware;
             }
@@ -159,7 +159,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Setting
                             JobSettings jobsetting = new JobSettings();
                             jobsetting.ReadXml(root);
                             // Skip templates in freeware editions.
-                            if ((ApplicationConfiguration.RunningEdition == RunningEditions.FreeWare) &&
+                            if ((ApplicationConfiguration.RunningEdition == General.Enums.EditionsEnum.Freeware) &&
                                 (jobsetting.SourceSection.Source == Section.SourceEnum.Template))
                                 continue;
                             bool lToSaveAgain = false;
@@ -181,8 +181,8 @@ namespace JalleRio.ZendeNia.Lib.Job.Setting
                                 if (!jobsetting.SourceSection.TemplateSettingsGet.ContainsKey("bulletin"))
                                 {
                                     // Haal username en password op
-                                    string uname = jobsetting.SourceSection.TemplateSettingsGet["username"];
-                                    string pwd = jobsetting.SourceSection.TemplateSettingsGet["password"];
+                                    jobsetting.SourceSection.TemplateSettingsGet.TryGetValue("username", out string uname);
+                                    jobsetting.SourceSection.TemplateSettingsGet.TryGetValue("password", out string pwd);
                                     if (jobsetting.SourceSection.TemplateSettingsGet.ContainsKey("bulletin"))
                                         jobsetting.SourceSection.TemplateSettingsGet.Remove("bulletin");
                                     List<ANPPlatformDistibution> bulletins = ANPPlatform.Bulletins(string.Empty, uname, pwd, ANPPlatform.Services.ANWB, out string _);

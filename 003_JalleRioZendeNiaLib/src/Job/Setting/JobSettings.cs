@@ -108,7 +108,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Setting
                         vValidationFailedDescriptions.Add("[Download FTP] FTP format niet correct.");
                     }
                 }
-                else if (this._sourcesection.FTPType == FTPTypeEnum.AccountFile)
+                else if (this._sourcesection.FTPType == FTPTypeEnum.ByHost)
                 {
                     if (String.IsNullOrEmpty(this._sourcesection.FTPFile))
                     {
@@ -181,7 +181,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Setting
             }
 
             //Audio design section
-            if (this._audiodesignsection.AudioDesignMode != AudioDesignMode.MoveAsIs)
+            if (this._audiodesignsection.AudioDesignMode != AudioDesignMode.DoNotDesign)
             {
                 // Zero is rejected as well as negatives, so attack and release times must be at
                 // least 1 ms.

@@ -20,9 +20,9 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.AudioDesign
             _jobdescription = JobDescription;
             InitializeComponent();
             // The advanced link starts hidden in the designer. It only becomes visible in the
-            // Channel_management edition when the license carries the Broadcaster flag.
+            // Professional edition when the license carries the Broadcaster flag.
             bool BroadcasterFunctionalityIsActive;
-            if(ApplicationConfiguration.RunningEdition == Enums.EditionsEnum.Channel_management)
+            if(ApplicationConfiguration.RunningEdition == Lib.General.Enums.EditionsEnum.Professional)
             {
                 BroadcasterFunctionalityIsActive = ApplicationConfiguration.License.FeatureSetting.HasFlag(FeatureSettingsEnum.Broadcaster);
             }
@@ -52,7 +52,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.AudioDesign
         /// Shared by all seven browse buttons. The chosen path goes only into the given text box,
         /// and is read back when OK is pressed.
         /// </summary>
-        private void SelectFile(TextBoxX TextBox)
+        private void SelectFile(DevComponents.DotNetBar.Controls.TextBoxX TextBox)
         {
             OpenFileDialog ofd = new OpenFileDialog
             {

@@ -233,17 +233,17 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.NewJobWizard
                     _ucsource = (IUserControlJobSettingsInput)Activator.CreateInstance(Type.GetType(sourcedescription.Value.TypeInputUserControl));
                 }
 
-                if (sourcedescription.Value.ISectionData != null)
+                if (_ucsource != null && sourcedescription.Value.ISectionData != null)
                 {
                     _ucsource.SetControlsWithSection(sourcedescription.Value.ISectionData.ToArray());
                 }
 
-                if (sourcedescription.Value.HideControls != null)
+                if (_ucsource != null && sourcedescription.Value.HideControls != null)
                 {
                     _ucsource.HideControls(sourcedescription.Value.HideControls);
                 }
 
-                if (sourcedescription.Value.ChangeTextLabels != null)
+                if (_ucsource != null && sourcedescription.Value.ChangeTextLabels != null)
                 {
                     _ucsource.ChangeLabels(sourcedescription.Value.ChangeTextLabels);
                 }
@@ -418,7 +418,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.NewJobWizard
                     {
                         _f.StartPosition = FormStartPosition.CenterParent;
                         _f.ShowDialog(this);
-                        if (_f.DialogResult == DialogResult.OK)
+                        if (_f.DialogResult == DialogResult.OK && _f.SelectedSourceType != null)
                         {
                             // The panel is cleared before adding so the new control is
                             // Controls[0], which validation and GetSectionData read later.
@@ -670,17 +670,17 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.NewJobWizard
 
                         if (_job.SourceSection.TemplateId == ANPPlatform.ANWB_TEMPLATEID)
                         {
-                            _job.ExecutionSection.ExecutionMethod = ExecutionEnum.OnCPlus;
+                            _job.ExecutionSection.ExecutionMethod = ExecutionEnum.ANWB;
                             e.NewPage = wizardPageFinish;
                         }
                         else if (_job.SourceSection.TemplateId == ANPPlatform.ANP_TEMPLATEID)
                         {
-                            _job.ExecutionSection.ExecutionMethod = ExecutionEnum.OnCPlus1;
+                            _job.ExecutionSection.ExecutionMethod = ExecutionEnum.ANP;
                             e.NewPage = wizardPageFinish;
                         }
                         else if (_job.SourceSection.TemplateId == DATFilesProcess.DATFILES_TEMPLATEID)
                         {
-                            _job.ExecutionSection.ExecutionMethod = ExecutionEnum.OnAudioALDIMDATFILE40;
+                            _job.ExecutionSection.ExecutionMethod = ExecutionEnum.DATFiles;
                             e.NewPage = wizardPageFinish;
                         }
                         else

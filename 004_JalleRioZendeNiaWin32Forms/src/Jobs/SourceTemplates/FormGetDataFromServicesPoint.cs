@@ -31,6 +31,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.SourceTemplates
             try
             {
                 Success = SourcesTemplates.LoadDataFromWebServices(false);
+                ErrorMessage = Success ? null : SourcesTemplates.ErrorMessage;
             }
             catch (ThreadAbortException)
             {
@@ -42,8 +43,6 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.SourceTemplates
             catch (Exception ex)
             {
                 Success = false;
-                // If the load returns false without throwing, ErrorMessage stays null and the
-                // message shows nothing after "Fout: ".
                 ErrorMessage = ex.Message;
             }
             // The message box and Close must run on the UI thread.

@@ -30,7 +30,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
 
             // The follow-up job and XML report are professional-only, so their controls are
             // disabled here and the notice and link are shown.
-            if (ApplicationConfiguration.RunningEdition == EditionsEnum.Normal)
+            if (ApplicationConfiguration.RunningEdition == EditionsEnum.Freeware)
             {
                 this.CheckboxXmlDoc.Enabled = false;
                 this.labelX3.Text += "<br/><font color='red'>Uitsluitend beschikbaar voor de professionele editie.</font>";
@@ -107,7 +107,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
             get
             {
                 // The normal edition returns the stored field rather than the disabled checkbox.
-                if (ApplicationConfiguration.RunningEdition == EditionsEnum.Normal)
+                if (ApplicationConfiguration.RunningEdition == EditionsEnum.Freeware)
                 {
                     return this._guidofsuccessenabled;
                 }
@@ -128,7 +128,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
         {
             get
             {
-                if (ApplicationConfiguration.RunningEdition == EditionsEnum.Normal)
+                if (ApplicationConfiguration.RunningEdition == EditionsEnum.Freeware)
                 {
                     return this._guidofsuccessjob;
                 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using JalleRio.Classes;
 using JalleRio.ZendeNia.Lib.Job.Setting;
 using JalleRio.ZendeNia.Lib.Job.Setting.Section;
 using JalleRio.ZendeNia.Win32.Classes.Forms;
@@ -81,7 +80,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
             {
                 RadioButtonDoNotDesign.Checked = true;
             }
-            else if (s.AudioDesignMode == AudioDesignMode.SplitAudio)
+            else if (s.AudioDesignMode == AudioDesignMode.SplitAudioItems)
             {
                 RadioButtonSplitAudio.Checked = true;
             }
@@ -114,11 +113,11 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
             }
             else if (RadioButtonSplitAudio.Checked)
             {
-                _audioDesign.AudioDesignMode = AudioDesignMode.SplitAudio;
+                _audioDesign.AudioDesignMode = AudioDesignMode.SplitAudioItems;
             }
             else
             {
-                _audioDesign.AudioDesignMode = AudioDesignMode.Design;
+                _audioDesign.AudioDesignMode = AudioDesignMode.DesignAudio;
             }
 
             _audioDesign.Threshold = (int)NumericUpDownAudioDesignSplitThreshold.Value;

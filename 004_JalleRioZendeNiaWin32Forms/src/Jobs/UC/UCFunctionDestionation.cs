@@ -261,7 +261,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
 
             // Every format other than mp3 is shown as WAV. The item texts must match the designer
             // list exactly.
-            if (ds.Audioformat == DestionationSection.AudioFormat.mp3)
+            if (ds.Audioformat == DestionationSection.AudioFormat.MP3)
             {
                 ComboboxDestionationAudioFormat.SelectedIndex = ComboboxDestionationAudioFormat.Items.IndexOf("MP3");
             }
@@ -283,15 +283,15 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
             CheckBoxChannels.Checked = ds.ChannelEnabled;
             // Unknown maps to the first item, "Volgens het bronbestand", which GetSectionData
             // saves back as unknown. Any other value keeps the current selection.
-            if (ds.Channel == DestionationSection.Channels.unknown)
+            if (ds.Channel == DestionationSection.Channels.Auto)
             {
                 comboboxChannels.SelectedIndex = 0;
             }
-            else if (ds.Channel == DestionationSection.Channels.stereo)
+            else if (ds.Channel == DestionationSection.Channels.Stereo)
             {
                 comboboxChannels.SelectedIndex = comboboxChannels.Items.IndexOf("Stereo");
             }
-            else if (ds.Channel == DestionationSection.Channels.mono)
+            else if (ds.Channel == DestionationSection.Channels.Mono)
             {
                 comboboxChannels.SelectedIndex = comboboxChannels.Items.IndexOf("Mono");
             }
@@ -320,11 +320,11 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
             // saves as Wav.
             if (ComboboxDestionationAudioFormat.Text == "MP3")
             {
-                pJobSettings.DestionationSection.Audioformat = DestionationSection.AudioFormat.mp3;
+                pJobSettings.DestionationSection.Audioformat = DestionationSection.AudioFormat.MP3;
             }
             else
             {
-                pJobSettings.DestionationSection.Audioformat = DestionationSection.AudioFormat.Wav;
+                pJobSettings.DestionationSection.Audioformat = DestionationSection.AudioFormat.Wave;
             }
 
             pJobSettings.DestionationSection.AudioBitrateEnabled = CheckBoxConvertBitRate.Checked;
@@ -339,15 +339,15 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
             pJobSettings.DestionationSection.ChannelEnabled = CheckBoxChannels.Checked;
             if (comboboxChannels.Text == "Stereo")
             {
-                pJobSettings.DestionationSection.Channel = DestionationSection.Channels.stereo;
+                pJobSettings.DestionationSection.Channel = DestionationSection.Channels.Stereo;
             }
             else if (comboboxChannels.Text == "Mono")
             {
-                pJobSettings.DestionationSection.Channel = DestionationSection.Channels.mono;
+                pJobSettings.DestionationSection.Channel = DestionationSection.Channels.Mono;
             }
             else
             {
-                pJobSettings.DestionationSection.Channel = DestionationSection.Channels.unknown;
+                pJobSettings.DestionationSection.Channel = DestionationSection.Channels.Auto;
             }
 
             pJobSettings.DestionationSection.AudioVolumneGainEnabled = CheckBoxOptimalVolume.Checked;

@@ -182,9 +182,9 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
             this.radiobuttonPlaytimeStop.Enabled = (this.CheckBoxValidateMinPlaytime.Checked || this.CheckBoxValidateOnLastUpdate.Checked);
             this.checkBoxNotPlayTimeRemoveDestionationFiles.Enabled = (this.radiobuttonPlaytimeStop.Checked && ApplicationConfiguration.RunningEdition == EditionsEnum.Professional);
             this.checkBoxNotPlayTimeFileAction.Enabled = (this.radiobuttonPlaytimeStop.Checked && ApplicationConfiguration.RunningEdition == EditionsEnum.Professional);
-            this.radiobuttonNotPlayTimeFileActionSilenceEnabled.Enabled = (this.CheckBoxValidateMinPlaytime.Enabled && this.checkBoxNotPlayTimeFileAction.Enabled && this.checkBoxNotPlayTimeFileAction.Checked);
+            this.radiobuttonNotPlayTimeFileActionSilenceEnabled.Enabled = (this.CheckBoxValidateMinPlaytime.Checked && this.checkBoxNotPlayTimeFileAction.Enabled && this.checkBoxNotPlayTimeFileAction.Checked);
             this.numericNotPlayTimeMakeSilenceTime.Enabled = (this.radiobuttonNotPlayTimeFileActionSilenceEnabled.Enabled && this.radiobuttonNotPlayTimeFileActionSilenceEnabled.Checked);
-            this.radiobuttonNotPlayTimeFileActionCopyEnabled.Enabled = (this.CheckBoxValidateMinPlaytime.Enabled && this.checkBoxNotPlayTimeFileAction.Enabled && this.checkBoxNotPlayTimeFileAction.Checked);
+            this.radiobuttonNotPlayTimeFileActionCopyEnabled.Enabled = (this.CheckBoxValidateMinPlaytime.Checked && this.checkBoxNotPlayTimeFileAction.Enabled && this.checkBoxNotPlayTimeFileAction.Checked);
             this.TextBoxNotPlayTimeCopyFileName.Enabled = (this.radiobuttonNotPlayTimeFileActionCopyEnabled.Enabled && this.radiobuttonNotPlayTimeFileActionCopyEnabled.Checked);
             this.ButtonSelectFileOpener.Enabled = this.TextBoxNotPlayTimeCopyFileName.Enabled;
         }
@@ -228,7 +228,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
             // The value must be between 0 and 1440 minutes to fit the input.
             this.integerInputUpdateCheckMinutes.Value = (int)settingsSection.CheckAgeOfAudiofileMinutes;
             // Any action other than Stop selects the Error option.
-            if (settingsSection.MinPlaytimeAction == SettingsSection.ActionWhenNotValid.Stop)
+            if (settingsSection.MinPlaytimeAction == SettingsSection.ActionWhenNotValid.StopRunning)
             {
                 this.radiobuttonPlaytimeStop.Checked = true;
             }
@@ -263,7 +263,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
             // Error is stored whenever Stop is not checked.
             if (this.radiobuttonPlaytimeStop.Checked)
             {
-                pJobSettings.SettingsSection.MinPlaytimeAction = SettingsSection.ActionWhenNotValid.Stop;
+                pJobSettings.SettingsSection.MinPlaytimeAction = SettingsSection.ActionWhenNotValid.StopRunning;
             }
             else
             {

@@ -1,4 +1,3 @@
-using JalleRio.Lib.Base.Class;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -131,7 +130,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
             // button raises CheckedChanged, which updates which fields are enabled. Setting a
             // button that is already checked raises nothing. This is why the designer defaults
             // match SwitchControl's by-host state.
-            if (lSourceSection.FTPType == Lib.Job.Setting.Section.FTPTypeEnum.FtpByHost)
+            if (lSourceSection.FTPType == Lib.Job.Setting.Section.FTPTypeEnum.ByHost)
             {
                 this.rbFTPTypeByHost.Checked = true;
             }
@@ -174,11 +173,11 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
             // are kept. The password is trimmed like the other fields.
             if (this.rbFTPTypeByHost.Checked)
             {
-                pJobSettings.SourceSection.FTPType = Lib.Job.Setting.Section.FTPTypeEnum.FtpByHost;
+                pJobSettings.SourceSection.FTPType = Lib.Job.Setting.Section.FTPTypeEnum.ByHost;
             }
             else
             {
-                pJobSettings.SourceSection.FTPType = Lib.Job.Setting.Section.FTPTypeEnum.FtpRfc1738;
+                pJobSettings.SourceSection.FTPType = Lib.Job.Setting.Section.FTPTypeEnum.Rfc1738;
             }
         }
 

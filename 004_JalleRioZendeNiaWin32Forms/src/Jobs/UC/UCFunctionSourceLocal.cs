@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using JalleRio.ZendeNia.Lib.Job.Setting;
+using Section = JalleRio.ZendeNia.Lib.Job.Setting.Section;
 using JalleRio.ZendeNia.Win32.Forms.Jobs.Support;
 using System;
 using System.Collections.Generic;

@@ -46,13 +46,14 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
         private CheckBoxX checkBoxXSelectOnName;
         private LabelX labelX6;
         private RequiredFieldValidator requiredFieldValidator1;
+        protected ANPPlatform.Services Service = ANPPlatform.Services.ANWB;
 
         public UCSourceTemplateANWB()
         {
             InitializeComponent();
             base.Titel = ANPPlatform.ANWB_TEMPLATENAME;
-            // The Standaard edition hides the Professional-only notice and the more-info link.
-            if (ApplicationConfiguration.RunningEdition == EditionsEnum.Standaard)
+            // The Professional edition hides the Professional-only notice and the more-info link.
+            if (ApplicationConfiguration.RunningEdition == EditionsEnum.Professional)
             {
                 labelX11.Hide();
                 linkLabel1.Hide();
@@ -94,9 +95,9 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
                         comboBoxExBulletin.SelectedIndex = 0;
                         break;
                     case "selectedby":
-                        // Any value other than Bestandsnaam selects by name. If the key is absent,
+                        // Any value other than ClientFilename selects by name. If the key is absent,
                         // the designer default (Naam checked) stays.
-                        if (setting.Value == ANPPlatform.SelectedBy.Bestandsnaam.ToString())
+                        if (setting.Value == ANPPlatform.SelectedBy.ClientFilename.ToString())
                         {
                             checkBoxXFile.Checked = true;
                         }
@@ -125,7 +126,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
 
         public void GetSectionData(ref JobSettings pJobSettings)
         {
-            pJobSettings.SourceSection.Source = SourceEnum.ANPPlatform;
+            pJobSettings.SourceSection.Source = SourceEnum.Template;
             pJobSettings.SourceSection.TemplateId = ANPPlatform.ANWB_TEMPLATEID;
             pJobSettings.SourceSection.TemplateDescription = ANPPlatform.ANWB_TEMPLATENAME;
             // The settings are cleared first, so the section holds exactly these five keys.
@@ -143,7 +144,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
         {
             if (checkBoxXFile.Checked)
             {
-                return ANPPlatform.SelectedBy.Bestandsnaam.ToString();
+                return ANPPlatform.SelectedBy.ClientFilename.ToString();
             }
             return ANPPlatform.SelectedBy.Name.ToString();
         }
@@ -272,7 +273,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
 
             Task<Tuple<List<Lib.Job.Execution.Sources.Data.ANPPlatformDistibution>, string>> get_from_anp = new Task<Tuple<List<Lib.Job.Execution.Sources.Data.ANPPlatformDistibution>, string>>(delegate ()
             {
-                return new Tuple<List<Lib.Job.Execution.Sources.Data.ANPPlatformDistibution>, string>(ANPPlatform.Bulletins(textBoxXApiKey.Text.Trim(), txtUsername.Text.Trim(), textBoxPassword.Text.Trim(), ANPPlatform.Services.Distribution, out var reason), reason);
+                return new Tuple<List<Lib.Job.Execution.Sources.Data.ANPPlatformDistibution>, string>(ANPPlatform.Bulletins(textBoxXApiKey.Text.Trim(), txtUsername.Text.Trim(), textBoxPassword.Text.Trim(), Service, out var reason), reason);
             });
 
             get_from_anp.Start();

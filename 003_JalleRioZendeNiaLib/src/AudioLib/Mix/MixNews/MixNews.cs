@@ -36,10 +36,9 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Mix.MixNews
       _runningthread = new Thread(RunAsync);
       _runningthread.Start();
 
-      // Aborted is checked as well as Stopped, because after Cancel calls Thread.Abort the worker
-      // may end in the Aborted state and this loop would otherwise never exit.
-      while (_runningthread.ThreadState != ThreadState.Stopped && // loop is active while the thread is not stopped
-          _runningthread.ThreadState != ThreadState.Aborted) // checking for Thread.Abort()
+      // IsAlive also ends the loop after Cancel calls Thread.Abort, whatever state the aborted
+      // worker ends in.
+      while (_runningthread.IsAlive) // loop is active while the thread runs
         System.Windows.Forms.Application.DoEvents();
 
       // The exception was captured on the worker thread and is rethrown on the caller's thread, so
@@ -950,6 +949,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Mix.MixNews
                 }
                 else
                 {
+                  BassMix.BASS_Mixer_StreamAddChannel(mixfile, _mixFiles[MixNewsPositions.BeforeLatestNewsItem].BassHandlr, BASSFlag.BASS_STREAM_DECODE | BASSFlag.BASS_MIXER_DOWNMIX);
                   if (!_mixFiles[MixNewsPositions.BeforeLatestNewsItem].UseMixPoint)
                   {
                     do // zolang het bestand in de mixer nog wordt afgespeeld;
@@ -964,7 +964,6 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Mix.MixNews
                     // While this stinger runs up to its mix point, the opener, background and
                     // intro stinger are taken out of the mix, so the bed stops before the last
                     // item.
-                    BassMix.BASS_Mixer_StreamAddChannel(mixfile, _mixFiles[MixNewsPositions.BeforeLatestNewsItem].BassHandlr, BASSFlag.BASS_STREAM_DECODE | BASSFlag.BASS_MIXER_DOWNMIX);
                     double to_plus_stoptime = Bass.BASS_ChannelBytes2Seconds(mixfile, Bass.BASS_ChannelGetPosition(mixfile)) + _mixFiles[MixNewsPositions.BeforeLatestNewsItem].MixPoint;
                     do
                     {
@@ -1201,13 +1200,13 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Mix.MixNews
           closerAudioItemx.BassHandlr = 0;
         }
 
-        // Split parts are temporary files. Deletion is best effort: a file that is still locked is
-        // left behind, and the error is not reported.
+        // Split parts are temporary files; an unsplit source is the only item and is kept. Deletion
+        // is best effort: a file that is still locked is left behind, and the error is not reported.
         foreach (KeyValuePair<int, JalleRio.ZendeNia.Lib.AudioLib.Mix.Data.AudioItem> nf in listaudioitems)
         {
           try
           {
-            if (System.IO.File.Exists(nf.Value.Filename)) System.IO.File.Delete(nf.Value.Filename);
+            if (nf.Value.Filename != _sourcefilename && System.IO.File.Exists(nf.Value.Filename)) System.IO.File.Delete(nf.Value.Filename);
           }
           catch 
           { 

@@ -104,8 +104,7 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
                 JobExecuteHandlerByTimeschema timeschema = new JobExecuteHandlerByTimeschema(job);
                 timeschema.ExecuteJobEvent += this.timeschema_ExecuteJobEvent;
                 timeschema.WaitingEventMessageJobEvent += this.timeschema_WaitingEventMessageJobEvent;
-                // The old handler is stopped but not disposed, so a replaced DAT handler stays
-                // subscribed to the shared DAT process.
+                // The old handler is stopped but not disposed.
                 if (keyValuePairs.Count() > 0)
                 {
                     keyValuePairs.First().Key.Stop();

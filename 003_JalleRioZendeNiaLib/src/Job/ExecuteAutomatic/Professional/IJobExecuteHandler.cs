@@ -1,6 +1,4 @@
-using JalleRio.ZendeNia.Lib.Remote;
 using JalleRio.ZendeNia.Lib.Job.Setting;
-using JalleRio.ZendeNia.Lib.Job.Portal;
 
 namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
 {

@@ -90,7 +90,7 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
             _stopimmedialty = false;
             _errormess = string.Empty;
 
-            if ((int)ApplicationConfiguration.RunningEdition == (int)ApplicationConfiguration.RunningEditionEnum.Freeware)
+            if ((int)ApplicationConfiguration.RunningEdition == (int)General.Enums.EditionsEnum.Freeware)
             {
                 this._errormess = "Kan alleen worden uitgevoerd met de 'Professionele'-editie";
                 return false;
@@ -237,8 +237,9 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
                         _firsterror = DateTime.MinValue;
                         JobIsBusyEvent(this, _job, false);
                         this.WaitingEventMessageJobEvent(this, this._job, TypeEventMessage.DisplayEvent | TypeEventMessage.DiagnosticMessage, "Nieuw audiobestand beschikbaar. Opdracht uitvoeren.");
-                        // The timer is not restarted after a new file is found. The caller has to
-                        // call Start again once the download is handled.
+                        // The timer is not restarted after a new file is found. The handler counts
+                        // as stopped, so the caller calls Start again once the download is handled.
+                        this._isstarted = false;
                         this.ExecuteJobEvent(this, this._job, downloadGUID);
                         return;
                     }

@@ -45,15 +45,12 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
         private bool _isstarted = false;
 
         /// <summary>
-        /// Subscribes to the shared DefaulRunningInstance at construction, so events arrive before
-        /// Start; Dispose must run to unsubscribe, or the shared instance keeps this handler alive.
+        /// Subscribes to the shared DefaulRunningInstance on Start and unsubscribes on Stop, so a
+        /// stopped (replaced) handler no longer forwards DAT files.
         /// </summary>
         public JobExecuteHandlerByDATFiles(JobSettings Job)
         {
             _job = Job;
-            //Fill DefaulRunningInstance 
-            DATFilesProcess.DefaulRunningInstance.WaitingEventMessageJobEvent += DefaulRunningInstance_WaitingEventMessageJobEvent;
-            DATFilesProcess.DefaulRunningInstance.EventExecuteNewDatFileEvent += DefaulRunningInstance_EventExecuteNewDatFileEvent;
         }
 
         /// <summary>
@@ -90,7 +87,7 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
 
             // Checks run in order and the first failure reports a message and returns false,
             // leaving _isstarted false so a later Start retries.
-            if (ApplicationConfiguration.RunningEdition == EditionApplicationEnum.Lite)
+            if (ApplicationConfiguration.RunningEdition == General.Enums.EditionsEnum.Freeware)
             {
                 WaitingEventMessageJobEvent(this, _job, TypeEventMessage.DisplayEvent | TypeEventMessage.Error | TypeEventMessage.DiagnosticMessage,
                     "Kan alleen worden uitgevoerd met de 'Professionele'-editie");
@@ -108,7 +105,7 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
                     "Dit is geen DAT files opdracht.");
                 return false; // no DAT job
             }
-            if (!UserConfiguration.DefaultUserConfiguration.DATProfiles.Default().IsValidConfiguration())
+            if (UserConfiguration.DefaultUserConfiguration.DATProfiles.Default()?.IsValidConfiguration() == false)
             {
                 WaitingEventMessageJobEvent(this, _job, TypeEventMessage.DisplayEvent | TypeEventMessage.Error, "Configuratie DAT files niet compleet. Cnotroleer profiel.");
                 return false;
@@ -131,10 +128,15 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
             {
                 // Starts the DAT process once for every profile whose name matches, so duplicate
                 // profile names start it more than once.
-                foreach (var item in UserConfiguration.DefaultUserConfiguration.DATProfiles)
+                foreach (Lib.DATFiles.DATFilesConfiguration item in UserConfiguration.DefaultUserConfiguration.DATProfiles)
                 {
                     if (item.DATProfile == profile)
                     {
+                        //Fill DefaulRunningInstance 
+                        DATFilesProcess.DefaulRunningInstance.WaitingEventMessageJobEvent -= DefaulRunningInstance_WaitingEventMessageJobEvent;
+                        DATFilesProcess.DefaulRunningInstance.EventExecuteNewDatFileEvent -= DefaulRunningInstance_EventExecuteNewDatFileEvent;
+                        DATFilesProcess.DefaulRunningInstance.WaitingEventMessageJobEvent += DefaulRunningInstance_WaitingEventMessageJobEvent;
+                        DATFilesProcess.DefaulRunningInstance.EventExecuteNewDatFileEvent += DefaulRunningInstance_EventExecuteNewDatFileEvent;
                         DATFilesProcess.DefaulRunningInstance.StartDatFilesProcess(_job.GeneralSection.Guid, item);
                         _isstarted = true;
                     }
@@ -146,11 +148,14 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
         }
 
         /// <summary>
-        /// Stop does nothing; only StopImmediatly halts the DAT process, and _isstarted is never
-        /// reset, so Start after a stop returns true without restarting.
+        /// Stops watching and unsubscribes; a later Start watches again.
         /// </summary>
         public void Stop()
         {
+            StopImmediatly();
+            DATFilesProcess.DefaulRunningInstance.WaitingEventMessageJobEvent -= DefaulRunningInstance_WaitingEventMessageJobEvent;
+            DATFilesProcess.DefaulRunningInstance.EventExecuteNewDatFileEvent -= DefaulRunningInstance_EventExecuteNewDatFileEvent;
+            _isstarted = false;
         }
 
         public void StopImmediatly()

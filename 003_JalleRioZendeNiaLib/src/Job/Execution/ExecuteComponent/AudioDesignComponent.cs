@@ -42,7 +42,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
             if (ApplicationConfiguration.RunningEdition == EditionsEnum.Professional && 
                 Jobsetting.AudioDesignSection.TrimEnabled)
             {
-                EventMessageFromComponentEvent(this, General.Messages.TypeEventMessage.DisplayEvent | General.Messages.TypeEventMessage.DiagnosticMessage,
+                EventMessageFromComponentEvent(this, TypeEventMessage.DisplayEvent | TypeEventMessage.DiagnosticMessage,
                     "Audiobestand trim proces gestart.");
                 Trim trim = new Trim() { Audiofile = pJobExecuteData.Files.First().Value.TempFile,
                     ThresholdDbBegin = Jobsetting.AudioDesignSection.TrimThresholdDbBegin,
@@ -61,13 +61,13 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                     }
                     throw new ExecuteComponentException(trim.ErrorMessage);
                 }
-                EventMessageFromComponentEvent(this, General.Messages.TypeEventMessage.DiagnosticMessage, string.Format("Trim positions. Start: {0} sec. End: {1} sec.", trim.StartCutPosition.TotalSeconds, trim.EndCutPosition.TotalSeconds));
-                EventMessageFromComponentEvent(this, General.Messages.TypeEventMessage.DisplayEvent | General.Messages.TypeEventMessage.DiagnosticMessage,
+                EventMessageFromComponentEvent(this, TypeEventMessage.DiagnosticMessage, string.Format("Trim positions. Start: {0} sec. End: {1} sec.", trim.StartCutPosition.TotalSeconds, trim.EndCutPosition.TotalSeconds));
+                EventMessageFromComponentEvent(this, TypeEventMessage.DisplayEvent | TypeEventMessage.DiagnosticMessage,
                       "Audiobestand trim proces gereed.");
             }
             if (_jobsettings.AudioDesignSection.AudioDesignMode == AudioDesignMode.SplitAudioItems)
             {
-                EventMessageFromComponentEvent(this, General.Messages.TypeEventMessage.DisplayEvent | General.Messages.TypeEventMessage.DiagnosticMessage,
+                EventMessageFromComponentEvent(this, TypeEventMessage.DisplayEvent | TypeEventMessage.DiagnosticMessage,
                     "Audiobestand splitten naar losse nieuws items...");
                 _split = new NewsSplit();
                 _split.ProcessSplittingNewsEvent += _split_ProcessSplittingNewsEvent;
@@ -109,7 +109,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                 // The original temp file is removed only after all items are registered, since the
                 // items were cut from it.
                 File.Delete(ftd.TempFile);
-                EventMessageFromComponentEvent(this, General.Messages.TypeEventMessage.DisplayEvent | General.Messages.TypeEventMessage.DiagnosticMessage,
+                EventMessageFromComponentEvent(this, TypeEventMessage.DisplayEvent | TypeEventMessage.DiagnosticMessage,
                     "Audiobestand splitten gereed.");
             }
 
@@ -117,7 +117,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
             // split items.
             if (_jobsettings.AudioDesignSection.AudioDesignMode == AudioDesignMode.DesignAudio)
             {
-                EventMessageFromComponentEvent(this, General.Messages.TypeEventMessage.DisplayEvent | General.Messages.TypeEventMessage.DiagnosticMessage,
+                EventMessageFromComponentEvent(this, TypeEventMessage.DisplayEvent | TypeEventMessage.DiagnosticMessage,
                     "Audiobestand voorzien van vormgeving...");
                 _mix = new MixNews();
                 _mix.AttackTimer = _jobsettings.AudioDesignSection.AttackTime;
@@ -128,8 +128,8 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                 _mix.MinDurationOfItemInMs = _jobsettings.AudioDesignSection.MinItemDuration;
 
                 
-                // Once the mixer handles the channel conversion, ChannelModifyDone marks it as
-                // done for later steps.
+                // The mixer handles the channel conversion; ChannelModifyDone marks it as done for
+                // later steps once the mix runs.
                 if (_jobsettings.DestionationSection.ChannelEnabled)
                 {
                     switch (_jobsettings.DestionationSection.Channel)
@@ -144,7 +144,6 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                             _mix.ChannelSetting = MixNews.ChannelSettings.Default;
                             break;
                     }
-                    pJobExecuteData.ChannelModifyDone = true;
                 }
 
                 // Each design file name goes through the same name formatting as destinations, so
@@ -170,7 +169,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                     // Formatteren bestandsnaam, 
                     if (!File.Exists(opener))
                     {
-                        EventMessageFromComponentEvent(this, General.Messages.TypeEventMessage.Error | General.Messages.TypeEventMessage.DiagnosticMessage,
+                        EventMessageFromComponentEvent(this, TypeEventMessage.Error | TypeEventMessage.DiagnosticMessage,
                             string.Format("Vormgeving '{0}' is niet gevonden", opener));
                     }
                     else
@@ -188,7 +187,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                 {
                     if (!File.Exists(background))
                     {
-                        EventMessageFromComponentEvent(this, General.Messages.TypeEventMessage.Error | General.Messages.TypeEventMessage.DiagnosticMessage,
+                        EventMessageFromComponentEvent(this, TypeEventMessage.Error | TypeEventMessage.DiagnosticMessage,
                             string.Format("Vormgeving '{0}' is niet gevonden", background));
                     }
                     else
@@ -206,7 +205,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                 {
                     if (!File.Exists(afterheader))
                     {
-                        EventMessageFromComponentEvent(this, General.Messages.TypeEventMessage.Error | General.Messages.TypeEventMessage.DiagnosticMessage,
+                        EventMessageFromComponentEvent(this, TypeEventMessage.Error | TypeEventMessage.DiagnosticMessage,
                             string.Format("Vormgeving '{0}' is niet gevonden", afterheader));
                     }
                     else
@@ -223,7 +222,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                 {
                     if (!File.Exists(between))
                     {
-                        EventMessageFromComponentEvent(this, General.Messages.TypeEventMessage.Error | General.Messages.TypeEventMessage.DiagnosticMessage,
+                        EventMessageFromComponentEvent(this, TypeEventMessage.Error | TypeEventMessage.DiagnosticMessage,
                             string.Format("Vormgeving '{0}' is niet gevonden", between));
                     }
                     else
@@ -241,7 +240,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                 {
                     if (!File.Exists(beforelatest))
                     {
-                        EventMessageFromComponentEvent(this, General.Messages.TypeEventMessage.Error | General.Messages.TypeEventMessage.DiagnosticMessage,
+                        EventMessageFromComponentEvent(this, TypeEventMessage.Error | TypeEventMessage.DiagnosticMessage,
                             string.Format("Vormgeving '{0}' is niet gevonden", beforelatest));
                     }
                     else
@@ -271,7 +270,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                 {
                     if (!File.Exists(footer))
                     {
-                        EventMessageFromComponentEvent(this, General.Messages.TypeEventMessage.Error | General.Messages.TypeEventMessage.DiagnosticMessage,
+                        EventMessageFromComponentEvent(this, TypeEventMessage.Error | TypeEventMessage.DiagnosticMessage,
                             string.Format("Vormgeving '{0}' is niet gevonden", footer));
                     }
                     else
@@ -289,7 +288,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                 {
                     if (!File.Exists(closer))
                     {
-                        EventMessageFromComponentEvent(this, General.Messages.TypeEventMessage.Error | General.Messages.TypeEventMessage.DiagnosticMessage,
+                        EventMessageFromComponentEvent(this, TypeEventMessage.Error | TypeEventMessage.DiagnosticMessage,
                             string.Format("Vormgeving '{0}' is niet gevonden", closer));
                     }
                     else
@@ -307,7 +306,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                 if (_mix.MixFilesCount == 0)
                 {
                     EventMessageFromComponentEvent(this,
-                       General.Messages.TypeEventMessage.DiagnosticMessage | General.Messages.TypeEventMessage.Warning,
+                       TypeEventMessage.DiagnosticMessage | TypeEventMessage.Warning,
                            "Audio vormgeving is geselecteerd maar er is geen égn audiobestand voor vormgeving opgegeven.");
                     return;
                 }
@@ -316,6 +315,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                 {
                     // Exceptions from Run are wrapped so the caller only gets
                     // ExecuteComponentException, with the message kept.
+                    pJobExecuteData.ChannelModifyDone = _jobsettings.DestionationSection.ChannelEnabled;
                     try
                     {
                         _mix.Run();
@@ -336,13 +336,13 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                         foreach (string err in _mix.ErrorMessages)
                         {
                             EventMessageFromComponentEvent(this,
-                                General.Messages.TypeEventMessage.Error | General.Messages.TypeEventMessage.DiagnosticMessage, err);
+                                TypeEventMessage.Error | TypeEventMessage.DiagnosticMessage, err);
                         }
                         _error = true;
                         throw new ExecuteComponentException("Audio vormgeving mislukt. Zie logbestand.");
                     }
 
-                    EventMessageFromComponentEvent(this, General.Messages.TypeEventMessage.DisplayEvent | General.Messages.TypeEventMessage.DiagnosticMessage,
+                    EventMessageFromComponentEvent(this, TypeEventMessage.DisplayEvent | TypeEventMessage.DiagnosticMessage,
                         "Audiobestand vormgeven gereed.");
                 }
             }
@@ -373,7 +373,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
         /// </summary>
         private void _split_ProcessSplittingNewsEvent(string Message)
         {
-            EventMessageFromComponentEvent(this, General.Messages.TypeEventMessage.DisplayEvent, Message);
+            EventMessageFromComponentEvent(this, TypeEventMessage.DisplayEvent, Message);
         }
 
         /// <summary>

@@ -124,14 +124,14 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                     {
                         string _channeltext;
                         _channeltext = _jobsettings.DestionationSection.Channel.ToString();
-                        if (_jobsettings.DestionationSection.Channel == DestionationSection.Channels.Source)
+                        if (_jobsettings.DestionationSection.Channel == DestionationSection.Channels.Auto)
                         {
                             _channeltext = "volg bronbestand";
                         }
 
                         EventMessageFromComponentEvent(this, TypeEventMessage.DiagnosticMessage, string.Format("+ Audiobestand converteren naar aantal kanalen: {1}.", _displaymessage.ToString(), _channeltext));
                         _displaymessage.AppendFormat("Audiobestand converteren naar aantal kanalen: {0}.<br/>", _channeltext);
-                        if (_jobsettings.DestionationSection.Channel == DestionationSection.Channels.Source)
+                        if (_jobsettings.DestionationSection.Channel == DestionationSection.Channels.Auto)
                         {
                             // Zero channels means the source channel count is kept.
                             _convertaudio.Channels = 0;

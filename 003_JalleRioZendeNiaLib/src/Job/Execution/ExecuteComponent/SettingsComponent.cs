@@ -4,8 +4,6 @@ using System.Linq;
 using JalleRio.ZendeNia.Lib.AudioLib;
 using JalleRio.ZendeNia.Lib.Configuration;
 using JalleRio.ZendeNia.Lib.General.Enums;
-using JalleRio.ZendeNia.Lib.General.Messages;
-using JalleRio.ZendeNia.Lib.Job.Setting.General;
 using JalleRio.ZendeNia.Lib.Job.Setting;
 
 using Un4seen.Bass.AddOn.Mix;
@@ -88,7 +86,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
             if (!valid)
             {
                 // The same action setting applies to both rejection reasons, play time and age.
-                if (Jobsetting.SettingsSection.MinPlaytimeAction == MinPlaytimeActions.StopProcess)
+                if (Jobsetting.SettingsSection.MinPlaytimeAction == Setting.Section.SettingsSection.ActionWhenNotValid.StopRunning)
                 {
                     // With StopProcess the rejection is signalled through NotValid instead of an
                     // exception, so the caller must check NotValid to stop the job.

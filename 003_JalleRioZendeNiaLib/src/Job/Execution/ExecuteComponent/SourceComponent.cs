@@ -56,10 +56,10 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
         private Exception _ftpException;
 
         /// <summary>
-        /// Static, so one event is shared by every instance of this class. Each FTP step calls
+        /// One event per instance, so parallel jobs do not release each other. Each FTP step calls
         /// Reset, starts the Begin call and then blocks on WaitOne until its callback calls Set.
         /// </summary>
-        private static ManualResetEvent m_reset = new(false);
+        private ManualResetEvent m_reset = new(false);
 
         /// <summary>
         /// Constructor
@@ -194,6 +194,8 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                     {
                         throw new CancelExecption();
                     }
+                    // Rethrows what the template threw, so its message ends the try.
+                    fx.EndInvoke(result);
 
                     // The destination file of the first Files entry becomes the source file name.
                     if (_jobexecutedata.Files.Count > 0)
@@ -231,6 +233,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                 {
                     // This callback is registered on ServicePointManager, which is process-wide.
                     // It accepts a certificate only when there are no SSL policy errors.
+                    ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
                     ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
 
                     // A location found in the XML takes precedence over the configured URL.
@@ -398,9 +401,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                     catch (UriFormatException)
                     {
                         // When the URL cannot be parsed, the configured host settings are used
-                        // instead. The first six characters of the host name are dropped before
-                        // the ByHost handling below.
-                        hostname = hostname.Substring(6);
+                        // instead, through the ByHost handling below.
                         ftptype = Setting.Section.FTPTypeEnum.ByHost;
                     }
 
@@ -709,9 +710,10 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
 
                                 _status = DownloadStatus.Cancelled;
                             }
-
-
-                            _status = DownloadStatus.FinishWithoutError;
+                            else
+                            {
+                                _status = DownloadStatus.FinishWithoutError;
+                            }
 
                             EventMessageFromComponentEvent(this, TypeEventMessage.DisplayEvent | TypeEventMessage.DiagnosticMessage, "Downloaden audiobestand gereed.");
                             _jobexecutedata.Files[0].DestionationFile = Path.GetFileName(_sourcelocation);

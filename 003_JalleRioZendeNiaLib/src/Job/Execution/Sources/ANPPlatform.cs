@@ -203,6 +203,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.Sources
                     {
                         // A timestamp error leaves _sLatestaudiostamp unset, so the next call
                         // repeats the first-check path.
+                        LatestError = result;
                         return false;
                     }
 
@@ -235,7 +236,9 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.Sources
         /// </summary>
         public void Execute(JobSettings pJobSettings, JobExecutionData pJobExecuteData)
         {
-            if (Distributions.Any() == false)
+            // A run without a distribution id rereads the list (within the three-second hold it
+            // is reused), so it fetches the newest bulletin, not the one of an earlier read.
+            if (pJobExecuteData.DistributionIdAnp == Guid.Empty || Distributions.Any() == false)
             {
                 ReadDistributionData(_apikey,_username, _password, pJobSettings.SourceSection.ANPPlatformService);
             }
@@ -464,8 +467,8 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.Sources
             try
             {
                 // On failure the shared list is replaced by whatever GetDistributionFromXml
-                // returned, which may be null. The hold time is not updated in that case.
-                Distributions = GetDistributionFromXml(string.IsNullOrEmpty(apikey) ? string.Format(audioproductionsUsername, GetServerHostname(service), username, password) : string.Format(audioproductionsApikey, GetServerHostname(service), apikey), service, out var fault);
+                // returned, or emptied when that is null. The hold time is not updated in that case.
+                Distributions = GetDistributionFromXml(string.IsNullOrEmpty(apikey) ? string.Format(audioproductionsUsername, GetServerHostname(service), username, password) : string.Format(audioproductionsApikey, GetServerHostname(service), apikey), service, out var fault) ?? new List<ANPPlatformDistibution>();
                 if (fault)
                 {
                     throw new ApplicationException("Niet gelukt op verbinding te maken met " + GetServerHostname(service));
@@ -600,9 +603,10 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.Sources
         {
             error = null;
             var t = DateTime.MinValue;
-            // Retries immediately, with no delay or limit, while the response is empty or the
-            // request throws before any text arrives. A non-empty reply that does not parse ends
-            // the loop with its text as the error.
+            var attempts = 0;
+            // Retries twice, a second apart, while the response is empty or the request throws
+            // before any text arrives; then the exception text is the error. A non-empty reply
+            // that does not parse ends the loop with its text as the error.
             while (true)
             {
                 var url = string.IsNullOrEmpty(ApiKey) ? string.Format(lastaudioproductiontimestampUsername, GetServerHostname(service), username, password) : string.Format(lastaudioproductiontimestampApikey, GetServerHostname(service), ApiKey);
@@ -618,14 +622,15 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.Sources
                         t = DateTime.ParseExact(result, "yyyyMMddTHHmmss", new System.Globalization.CultureInfo("nl-NL"));
                         break;
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        if (string.IsNullOrEmpty(result))
+                        if (string.IsNullOrEmpty(result) && ++attempts < 3)
                         {
+                            Thread.Sleep(1000);
                             continue;
                         }
                         var sb = new StringBuilder();
-                        foreach (var line in result.Split(Environment.NewLine.ToCharArray()))
+                        foreach (var line in (string.IsNullOrEmpty(result) ? ex.Message : result).Split(Environment.NewLine.ToCharArray()))
                         {
                             // Builds the error text from the reply, dropping blank lines,
                             // Content-type headers and the all-zero stamp placeholder.

@@ -2,8 +2,6 @@ using System;
 using JalleRio.ZendeNia.Lib.Configuration;
 using JalleRio.ZendeNia.Lib.General.Enums;
 using JalleRio.ZendeNia.Lib.Interfaces;
-using JalleRio.ZendeNia.Lib.Job.Execution.Database;
-using JalleRio.ZendeNia.Lib.Job.Execution.DestinationGeneral;
 using JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent;
 using JalleRio.ZendeNia.Lib.Job.Setting;
 using JalleRio.ZendeNia.Lib.Job.Setting.Section;

@@ -321,7 +321,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Setting.Section
         public enum SampleRate
         {
             unknown = 0,
-            Hz_9600 = 96000,
+            Hz_96000 = 96000,
             Hz_48000 = 48000,
             Hz_44100 = 44100,
             Hz_32000 = 32000,

@@ -26,6 +26,7 @@ namespace JalleRio.ZendeNia.Win32
         /// <summary>
         /// The main entry point for the application.
         /// </summary>
+        [STAThread]
         public static void Main()
         {
             // The dialog opens for a beta build, a professional trial, an ended licence or a

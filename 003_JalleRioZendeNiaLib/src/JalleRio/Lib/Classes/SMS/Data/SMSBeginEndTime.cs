@@ -41,7 +41,7 @@ namespace JalleRio.Lib.Classes.SMS.Data
         /// <summary>
         /// Gets or sets the begin time to send SMS messages.
         /// </summary>
-        [ConfigurationProperty("SMSStartTime")]
+        [ConfigurationProperty("SMSStartTime", DefaultValue = "00:00:00")]
         public TimeSpan SMSBeginTime
         {
             get { return (TimeSpan)this["SMSStartTime"]; }
@@ -51,7 +51,7 @@ namespace JalleRio.Lib.Classes.SMS.Data
         /// <summary>
         /// Gets or sets the end time to send SMS messages.
         /// </summary>
-        [ConfigurationProperty("SMSEndTime")]
+        [ConfigurationProperty("SMSEndTime", DefaultValue = "23:59:59")]
         public TimeSpan SMSEndTime
         {
             get { return (TimeSpan)this["SMSEndTime"]; }

@@ -30,10 +30,8 @@ namespace JalleRio.ZendeNia.Forms.Tests
 
         static JobFormsTests()
         {
+            // Before the library reads LocalApplicationData, when this class runs first.
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Root, "data"));
-            ApplicationConfiguration.TemporaryDirectory = Path.Combine(Root, "temp");
-            ApplicationConfiguration.LogFilesDirectory = Path.Combine(Root, "logfiles");
-            Directory.CreateDirectory(ApplicationConfiguration.LogFilesDirectory);
         }
 
         public JobFormsTests()
@@ -323,7 +321,7 @@ namespace JalleRio.ZendeNia.Forms.Tests
             On(form, () => Field<TextBox>(Field<object>(form, "_ucGeneral"), "TextBoxDescription").Text = "Nieuw");
             Click(form, "ButtonOK");
             WaitClosed(f => f is FormJob);
-            On(list, () => { });
+            On(list, () => { }); // the click handler has saved
             Assert.False(File.Exists(Path.Combine(_jobsDirectory, "Oud.job")));
             Assert.Equal(job.GeneralSection.Guid, Loaded("Nieuw").GeneralSection.Guid);
             Assert.Equal("Nieuw", modified.GeneralSection.Description);
@@ -331,7 +329,7 @@ namespace JalleRio.ZendeNia.Forms.Tests
             On(list, () => jobs.Items[0].Selected = true);
             Click(list, "ButtonJobRemove");
             Assert.Contains("Nieuw", Answer("Bevestiging", "Yes"));
-            On(list, () => { });
+            On(list, () => { }); // the click handler has removed
             CloseListJobs(list);
             Assert.Empty(Directory.GetFiles(_jobsDirectory));
             Assert.Equal(job.GeneralSection.Guid, removed.GeneralSection.Guid);
@@ -374,46 +372,6 @@ namespace JalleRio.ZendeNia.Forms.Tests
             WaitClosed(f => f is FormJob);
             CloseListJobs(list);
             Assert.Empty(Directory.GetFiles(_jobsDirectory));
-        }
-
-        [Fact]
-        public void ScratchEveryPage()
-        {
-            FormListJobs list = OpenListJobs();
-            FormJob form = NewManualJob(list, "Alles", Wav("Alles"), f =>
-            {
-                foreach (string item in new[] { "ButtonItemGeneral", "ButtonItemSourceHTTP", "ButtonItemSourceFTP", "ButtonItemSourceXML", "ButtonItemSourceLocal", "ButtonItemDestionation", "ButtonItemSettings", "buttonItemAudioDesign", "buttonItemAudioEditing", "ButtonItemAfterRun", "ButtonItemRunWhen" })
-                {
-                    Field<ButtonItem>(f, item).RaiseClick();
-                    Console.WriteLine(item + " -> " + Field<Panel>(f, "PanelUC").Controls[0].GetType().Name);
-                }
-                foreach (ExecutionEnum e in new[] { ExecutionEnum.XmlUpdate, ExecutionEnum.Timeschema })
-                {
-                    Field<Dictionary<ExecutionEnum, ButtonItem>>(f, "_whenexecutesubitems")[e].RaiseClick();
-                    Console.WriteLine(e + " -> " + Field<Panel>(f, "PanelUC").Controls[0].GetType().Name);
-                }
-                Field<DevComponents.Editors.IntegerInput>(Field<object>(f, "_ucRunTimeSchema"), "IntegerInputStartMinute").Value = 5;
-                object settings = Field<object>(f, "_ucSettings");
-                Field<CheckBox>(settings, "CheckBoxValidateMinPlaytime").Checked = true;
-                object after = Field<object>(f, "_ucAfterRun");
-                foreach (FieldInfo fi in after.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)) Console.WriteLine("after " + fi.FieldType.Name + " " + fi.Name);
-                object design = Field<object>(f, "_ucAudioDesign");
-                Field<CheckBox>(design, "RadioButtonDesignAudio").Checked = true;
-            });
-            object design2 = Field<object>(form, "_ucAudioDesign");
-            Post(form, () => Call(design2, "LabelLinkSetAudioDesign_Click"));
-            Form ad = WaitForm(f => f.GetType().Name == "FormAudioDesign");
-            Assert.NotNull(ad);
-            On(ad, () => { Call(ad, "LabelLinkSetAudioDesign_Click"); Field<TextBox>(ad, "TextBoxOpener").Text = "/tmp/opener.wav"; });
-            Assert.NotNull(WaitForm(f => f.GetType().Name == "FormFileSyntaxInfo"));
-            Click(ad, "ButtonOK");
-            WaitClosed(f => f == ad);
-            Click(form, "ButtonOK");
-            WaitClosed(f => f is FormJob);
-            CloseListJobs(list);
-            JobSettings j = Loaded("Alles");
-            Console.WriteLine(j.ExecutionSection.ExecutionMethod + " " + j.ExecutionSection.StartMinute + " " + j.AudioDesignSection.AudioDesignMode + " " + j.AudioDesignSection.AudioFileOpen.AudioFile + " " + j.SettingsSection.MinPlaytimeEnabled);
-            Console.WriteLine(File.ReadAllText(Path.Combine(_jobsDirectory, "Alles.job")));
         }
     }
 }

@@ -167,6 +167,7 @@ namespace JalleRio.ZendeNia.Forms.Tests
         {
             int port = new Random().Next(20000, 30000);
             string mailbox = Path.Combine(Root, "testmail", "mailbox");
+            Directory.CreateDirectory(Path.GetDirectoryName(mailbox));
             using (Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"-m aiosmtpd -n -l 127.0.0.1:{port} -c aiosmtpd.handlers.Mailbox \"{mailbox}\"") { UseShellExecute = false }))
             {
                 try

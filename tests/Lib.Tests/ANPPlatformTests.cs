@@ -1,16 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Configuration;
-using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Threading;
-using System.Windows.Forms;
-using JalleRio.Lib.Classes.LicenseRegister;
 using JalleRio.ZendeNia.Lib.Configuration;
 using JalleRio.ZendeNia.Lib.General.Enums;
 using JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional;
-using JalleRio.ZendeNia.Lib.Job.Execution;
 using JalleRio.ZendeNia.Lib.Job.Execution.Sources;
 using JalleRio.ZendeNia.Lib.Job.Setting;
 using JalleRio.ZendeNia.Lib.Job.Setting.Section;
@@ -18,62 +12,38 @@ using Xunit;
 
 namespace JalleRio.ZendeNia.Lib.Tests
 {
-    // The ANP/ANWB source and trigger against the platform stand-in (stubs/ANPPlatform), started per test.
-    [Collection("ApplicationConfiguration")]
-    public class ANPPlatformTests : IDisposable
+    /// <summary>
+    /// The ANP/ANWB platform as source and as trigger, against its stand-in (stubs/ANPPlatform) serving SourceFolder.
+    /// Mono reads appSettings once, so the stand-in listens where the test assembly's App.config points ANP.Server / ANWB.Server.
+    /// </summary>
+    [Collection("SourceEdition")]
+    public class ANPPlatformTests : SourceJobTest
     {
         private const string ApiKey = "sleutel-7f3a";
-        private readonly string _folder = NewFolder();
-        private readonly Process _platform;
 
         public ANPPlatformTests()
         {
-            string script = Path.Combine(RepositoryRoot(), "stubs", "ANPPlatform", "anpplatform.py");
-            _platform = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{script}\" --folder \"{_folder}\" --key {ApiKey}")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            });
-            string server = _platform.StandardOutput.ReadLine();
-            SetAppSetting("ANP.Server", server);
-            SetAppSetting("ANWB.Server", server);
+            int port = new Uri(ConfigurationManager.AppSettings["ANWB.Server"]).Port;
+            StartServer("/usr/bin/python3", $"\"{Path.Combine(RepositoryRoot(), "stubs", "ANPPlatform", "anpplatform.py")}\" --folder \"{SourceFolder}\" --port {port} --key {ApiKey}", port);
             // The platform list is held for three seconds after a read; wait it out so each test reads its own platform.
             Thread.Sleep(3100);
-        }
-
-        public void Dispose()
-        {
-            _platform.Kill();
-            _platform.WaitForExit();
         }
 
         [Fact]
         public void AnwbJobDeliversTheNewestBulletin()
         {
-            AddBulletin("Nieuws_0800.wav", 1, DateTime.Now.AddMinutes(-60));
-            byte[] newest = AddBulletin("Nieuws_0900.wav", 2, DateTime.Now.AddMinutes(-1));
-            string destination = NewFolder();
-            JobSettings job = NewJob(ANPPlatform.ANWB_TEMPLATEID, ApiKey, "Nieuws.wav", ANPPlatform.SelectedBy.ClientFilename);
-            job.ExecutionSection.ExecutionMethod = ExecutionEnum.Manual;
-            job.DestionationSection.DestionationDirectories.Add(destination);
+            Publish("Nieuws_0800.wav", new byte[4000], DateTime.Now.AddMinutes(-60));
+            Publish("Nieuws_0900.wav", Wave, DateTime.Now.AddMinutes(-1));
+            JobSettings job = NewJob(SourceEnum.Template);
+            SetTemplate(job, ANPPlatform.ANWB_TEMPLATEID, ANPPlatform.ANWB_TEMPLATENAME, "Nieuws.wav", ANPPlatform.SelectedBy.ClientFilename);
 
-            JobExecution execution = new JobExecution(job, Guid.Empty, null);
-            List<string> messages = new List<string>();
-            execution.EventMessage += (sender, j, type, message) => messages.Add(message);
-            using (CloseNotRegisteredForms())
-            {
-                execution.StartExecuting(DateTime.Now, StartTrigger.Manual);
-            }
-            SpinWait.SpinUntil(() => !execution.JobBusy, TimeSpan.FromSeconds(60));
-
-            Assert.True(StatusExecutionEnum.FinishedWithoutError == execution.StatusExecuting, execution.ErrorMessage + " | " + string.Join(" | ", messages));
-            Assert.Equal(newest, File.ReadAllBytes(Path.Combine(destination, "Nieuws.wav")));
+            AssertDelivered(Run(job, DateTime.Now), "Nieuws.wav");
         }
 
         [Fact]
         public void UnknownApiKeyIsRefused()
         {
-            AddBulletin("Nieuws_0900.wav", 1, DateTime.Now.AddMinutes(-1));
+            Publish("Nieuws_0900.wav", Wave, DateTime.Now.AddMinutes(-1));
 
             var bulletins = ANPPlatform.Bulletins("onbekend", string.Empty, string.Empty, ANPPlatform.Services.ANWB, out string error);
 
@@ -86,7 +56,8 @@ namespace JalleRio.ZendeNia.Lib.Tests
         {
             EditionsEnum edition = ApplicationConfiguration.RunningEdition;
             ApplicationConfiguration.RunningEdition = EditionsEnum.Professional;
-            JobSettings job = NewJob(ANPPlatform.ANP_TEMPLATEID, ApiKey, "Nieuws", ANPPlatform.SelectedBy.Name);
+            JobSettings job = NewJob(SourceEnum.Template);
+            SetTemplate(job, ANPPlatform.ANP_TEMPLATEID, ANPPlatform.ANP_TEMPLATENAME, "Nieuws", ANPPlatform.SelectedBy.Name);
             job.ExecutionSection.ExecutionMethod = ExecutionEnum.ANP;
             AutoResetEvent fired = new AutoResetEvent(false);
             Guid distribution = Guid.Empty;
@@ -98,12 +69,12 @@ namespace JalleRio.ZendeNia.Lib.Tests
                 try
                 {
                     Assert.True(handler.Start(), handler.ErrorMessage);
-                    AddBulletin("Nieuws_0800.wav", 1, DateTime.Now.AddMinutes(-2));
+                    Publish("Nieuws_0800.wav", Wave, DateTime.Now.AddMinutes(-2));
                     Assert.True(fired.WaitOne(TimeSpan.FromSeconds(60)));
                     Assert.NotEqual(Guid.Empty, distribution);
 
                     Assert.True(handler.Start(), handler.ErrorMessage);
-                    AddBulletin("Nieuws_0900.wav", 1, DateTime.Now.AddMinutes(-1));
+                    Publish("Nieuws_0900.wav", Wave, DateTime.Now.AddMinutes(-1));
                     Assert.True(fired.WaitOne(TimeSpan.FromSeconds(60)));
                 }
                 finally
@@ -114,82 +85,27 @@ namespace JalleRio.ZendeNia.Lib.Tests
             }
         }
 
-        private static JobSettings NewJob(Guid template, string apikey, string bulletin, ANPPlatform.SelectedBy selectedby)
+        private static void SetTemplate(JobSettings job, Guid template, string name, string bulletin, ANPPlatform.SelectedBy selectedby)
         {
-            JobSettings job = new JobSettings();
-            job.GeneralSection.Description = "Bulletin " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            job.GeneralSection.MaxRetry = 1;
-            job.SourceSection.Source = SourceEnum.Template;
             job.SourceSection.TemplateId = template;
-            job.SourceSection.TemplateDescription = template == ANPPlatform.ANWB_TEMPLATEID ? ANPPlatform.ANWB_TEMPLATENAME : ANPPlatform.ANP_TEMPLATENAME;
+            job.SourceSection.TemplateDescription = name;
             job.SourceSection.TemplateSettingsAdd("username", string.Empty);
             job.SourceSection.TemplateSettingsAdd("password", string.Empty);
-            job.SourceSection.TemplateSettingsAdd("apikey", apikey);
+            job.SourceSection.TemplateSettingsAdd("apikey", ApiKey);
             job.SourceSection.TemplateSettingsAdd("bulletin", bulletin);
             job.SourceSection.TemplateSettingsAdd("selectedby", selectedby.ToString());
-            return job;
         }
 
         /// <summary>
-        /// Puts a WAV of the given seconds (a 440 Hz tone) in the platform's folder, published at the given time.
+        /// Puts a file in the platform's folder, published at the given time; written under a hidden name first, so the
+        /// platform never lists it half-written.
         /// </summary>
-        private byte[] AddBulletin(string name, int seconds, DateTime published)
+        private void Publish(string name, byte[] content, DateTime published)
         {
-            const int rate = 44100;
-            using (MemoryStream ms = new MemoryStream())
-            using (BinaryWriter w = new BinaryWriter(ms))
-            {
-                int data = rate * seconds * 2;
-                w.Write("RIFF".ToCharArray()); w.Write(36 + data); w.Write("WAVEfmt ".ToCharArray());
-                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(rate); w.Write(rate * 2); w.Write((short)2); w.Write((short)16);
-                w.Write("data".ToCharArray()); w.Write(data);
-                for (int i = 0; i < rate * seconds; i++) w.Write((short)(8000 * Math.Sin(2 * Math.PI * 440 * i / rate)));
-                w.Flush();
-                // Written under a hidden name first, so the platform never lists a half-written file.
-                string part = Path.Combine(_folder, "." + name);
-                File.WriteAllBytes(part, ms.ToArray());
-                File.SetLastWriteTime(part, published);
-                File.Move(part, Path.Combine(_folder, name));
-                return ms.ToArray();
-            }
-        }
-
-        /// <summary>
-        /// The registration nag shows modally at every job start; this closes it as a user would.
-        /// </summary>
-        private static IDisposable CloseNotRegisteredForms()
-        {
-            return new System.Threading.Timer(_ =>
-            {
-                try
-                {
-                    foreach (Form form in Application.OpenForms.OfType<FormNotRegistered>().Where(f => f.IsHandleCreated).ToList())
-                    {
-                        form.BeginInvoke(new Action(form.Close));
-                    }
-                }
-                catch (InvalidOperationException)
-                {
-                    // The list of open forms changed meanwhile; the next tick tries again.
-                }
-            }, null, 200, 200);
-        }
-
-        private static void SetAppSetting(string key, string value)
-        {
-            // The test assembly's own config file, which ConfigurationManager reads in this domain.
-            ExeConfigurationFileMap map = new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
-            System.Configuration.Configuration config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
-            config.AppSettings.Settings.Remove(key);
-            config.AppSettings.Settings.Add(key, value);
-            config.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
-            Assert.Equal(value, ConfigurationManager.AppSettings[key]);
-        }
-
-        private static string NewFolder()
-        {
-            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ZendeNiaLibTests", Guid.NewGuid().ToString("N"))).FullName;
+            string part = Path.Combine(SourceFolder, "." + name);
+            File.WriteAllBytes(part, content);
+            File.SetLastWriteTime(part, published);
+            File.Move(part, Path.Combine(SourceFolder, name));
         }
 
         private static string RepositoryRoot()

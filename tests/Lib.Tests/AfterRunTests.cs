@@ -9,6 +9,7 @@ using JalleRio.ZendeNia.Lib.Configuration;
 using JalleRio.ZendeNia.Lib.Configuration.ConfigurationSections;
 using JalleRio.ZendeNia.Lib.Email;
 using JalleRio.ZendeNia.Lib.Email.Data;
+using JalleRio.ZendeNia.Lib.Email.Data.ConfigurationCollections;
 using JalleRio.ZendeNia.Lib.General.Enums;
 using JalleRio.ZendeNia.Lib.Job.Execution;
 using JalleRio.ZendeNia.Lib.Job.Setting;
@@ -39,6 +40,18 @@ namespace JalleRio.ZendeNia.Lib.Tests
             return job;
         }
 
+        protected string Mailbox => Path.Combine(Folder, "mail", "new");
+
+        /// <summary>
+        /// Debian's aiosmtpd on 127.0.0.1, keeping each mail it receives in Mailbox.
+        /// </summary>
+        protected int StartSmtp()
+        {
+            int port = FreePort();
+            StartServer("/usr/bin/python3", $"-m aiosmtpd -n -l 127.0.0.1:{port} -c aiosmtpd.handlers.Mailbox \"{Path.Combine(Folder, "mail")}\"", port);
+            return port;
+        }
+
         protected static string WaitForFile(string folder, string text, int seconds)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
@@ -64,9 +77,7 @@ namespace JalleRio.ZendeNia.Lib.Tests
         [Fact]
         public void FailedRunSendsTheEmailReport()
         {
-            string maildir = Path.Combine(Folder, "mail");
-            int port = FreePort();
-            StartServer("/usr/bin/python3", $"-m aiosmtpd -n -l 127.0.0.1:{port} -c aiosmtpd.handlers.Mailbox \"{maildir}\"", port);
+            int port = StartSmtp();
             UserConfigurationData user = UserConfiguration.DefaultUserConfiguration;
             EmailData to = new EmailData { EmailAddress = "redactie@omroep.example" };
             user.EmailSettings.SMTPServer = "127.0.0.1";
@@ -85,7 +96,7 @@ namespace JalleRio.ZendeNia.Lib.Tests
                     JobExecution execution = Run(FailingJob(description), DateTime.Now);
                     Assert.Equal(StatusExecutionEnum.FinishedWithError, execution.StatusExecuting);
 
-                    string mail = WaitForFile(Path.Combine(maildir, "new"), description, 90);
+                    string mail = WaitForFile(Mailbox, description, 90);
                     Assert.NotNull(mail);
                     Assert.Contains("To: redactie@omroep.example", mail);
                     Assert.Contains($"FOUT! Opdracht '{description}' is niet uitgevoerd.", mail);
@@ -97,6 +108,21 @@ namespace JalleRio.ZendeNia.Lib.Tests
                 user.EmailSettings.Enabled = false;
                 user.EmailAdresses.Remove(to);
             }
+        }
+
+        [Fact]
+        public void TestMailIsSent()
+        {
+            int port = StartSmtp();
+            EmailAdressesConfigColl to = new EmailAdressesConfigColl();
+            to.Add(new EmailData { EmailAddress = "test@omroep.example" });
+
+            EmailController.SendTestMail("127.0.0.1", false, null, null, port, "tool@omroep.example", to, false);
+
+            string mail = WaitForFile(Mailbox, "Test e-mail bericht", 10);
+            Assert.NotNull(mail);
+            Assert.Contains("To: test@omroep.example", mail);
+            Assert.Contains("Dit is een test bericht.", mail);
         }
 
         [Fact]

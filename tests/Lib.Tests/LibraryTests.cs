@@ -7,6 +7,9 @@ using JalleRio.ZendeNia.Lib.Job.Setting;
 using JalleRio.ZendeNia.Lib.Job.Setting.Section;
 using Xunit;
 
+// Jobs, servers and settings are shared by the whole process: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace JalleRio.ZendeNia.Lib.Tests
 {
     // The folders are static settings of the whole process, so these tests run alone.

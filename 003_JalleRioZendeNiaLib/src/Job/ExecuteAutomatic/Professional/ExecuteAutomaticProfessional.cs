@@ -47,10 +47,12 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
             //unload jobs
             Stop();
 
-            // With no jobs, old handlers are cleared from the list without being disposed.
+            // With no jobs, old handlers are disposed and cleared from the list.
             if (JobAdmin.DefaultInstance.GetAvailableJobs().Count == 0)
             {
                 //no available jobs, dont' start
+                foreach (var handler in _jobs.Keys)
+                    handler.Dispose();
                 _jobs.Clear();
                 ErrorMessage = "Er zijn geen opdrachten ingevoerd. " + System.Environment.NewLine + System.Environment.NewLine + "Nieuwe opdrachten kunnen ingevoerd worden via het menu ('Beheer opdrachten').";
                 return false;
@@ -82,7 +84,8 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
                 foreach (var inactive in inactivejobs)
                 {
                     inactive.Stop();
-                    // Removed handlers are stopped but not disposed.
+                    // Removed handlers are stopped and disposed.
+                    inactive.Dispose();
                     _jobs.Remove(inactive);
                 }
                 #endregion
@@ -104,10 +107,11 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
                 JobExecuteHandlerByTimeschema timeschema = new JobExecuteHandlerByTimeschema(job);
                 timeschema.ExecuteJobEvent += this.timeschema_ExecuteJobEvent;
                 timeschema.WaitingEventMessageJobEvent += this.timeschema_WaitingEventMessageJobEvent;
-                // The old handler is stopped but not disposed.
+                // The old handler is stopped and disposed, so its timer or DAT subscription ends.
                 if (keyValuePairs.Count() > 0)
                 {
                     keyValuePairs.First().Key.Stop();
+                    keyValuePairs.First().Key.Dispose();
                     _jobs.Remove(keyValuePairs.First().Key);
                 }
                 _jobs.Add(timeschema, job);
@@ -122,6 +126,7 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
                 if (keyValuePairs.Count() > 0)
                 {
                     keyValuePairs.First().Key.Stop();
+                    keyValuePairs.First().Key.Dispose();
                     _jobs.Remove(keyValuePairs.First().Key);
                 }
                 _jobs.Add(panp, job);
@@ -135,6 +140,7 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
                 if (keyValuePairs.Count() > 0)
                 {
                     keyValuePairs.First().Key.Stop();
+                    keyValuePairs.First().Key.Dispose();
                     _jobs.Remove(keyValuePairs.First().Key);
                 }
                 _jobs.Add(dATExpress, job);
@@ -152,9 +158,17 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
                     if (previousXml != null)
                         siteXml.LatestAudioTime = previousXml.LatestAudioTime;
                     keyValuePairs.First().Key.Stop();
+                    keyValuePairs.First().Key.Dispose();
                     _jobs.Remove(keyValuePairs.First().Key);
                 }
                 _jobs.Add(siteXml, job);
+            }
+            else if (keyValuePairs.Count() > 0)
+            {
+                // A job switched to another method (e.g. manual) loses its old handler.
+                keyValuePairs.First().Key.Stop();
+                keyValuePairs.First().Key.Dispose();
+                _jobs.Remove(keyValuePairs.First().Key);
             }
         }
 

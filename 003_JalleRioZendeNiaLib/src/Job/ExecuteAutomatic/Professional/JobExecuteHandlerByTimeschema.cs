@@ -90,9 +90,8 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
             // This value is the reference for spotting a clock jump on the next tick.
             _previoustime = nu;
 
-            // Returns true only when an error message was set, so true means failure here. The
-            // early return above also returns true.
-            return (!string.IsNullOrEmpty(_errormess));
+            // Returns true when no error message was set, as the other handlers do.
+            return string.IsNullOrEmpty(_errormess);
         }
 
 

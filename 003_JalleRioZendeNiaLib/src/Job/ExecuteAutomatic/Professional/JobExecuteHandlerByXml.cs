@@ -146,8 +146,9 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
                         {
                             LatestAudioTime = _currentaudiotime;
                             // Returns before _tmr.Start, so the timer stops after a trigger;
-                            // polling resumes only when Start runs again.
+                            // the handler counts as stopped and polling resumes when Start runs again.
                             _nextcheck = DateTime.MinValue; //quick check for next XML update
+                            _isstarted = false;
                             ExecuteJobEvent(this, _job, Guid.Empty);
                             return;
                         }

@@ -515,7 +515,12 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.Sources
                 using (WebClientExtended wc = new WebClientExtended())
                 {
                     wc.Timeout = TimeSpan.FromSeconds(5);
-                    var doc = XDocument.Load(wc.OpenRead(url));
+                    XDocument doc;
+                    // Closing the reply frees its connection, also when it is no XML.
+                    using (var reply = wc.OpenRead(url))
+                    {
+                        doc = XDocument.Load(reply);
+                    }
                     distributions = new List<ANPPlatformDistibution>();
 
 

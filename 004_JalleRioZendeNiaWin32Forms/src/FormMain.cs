@@ -63,7 +63,7 @@ namespace JalleRio.ZendeNia.Win32.Forms
             Automatic.WaitingEventMessageJobEvent += (sender, job, type, message) => RunOnUI(() => ShowWaitingMessage(job, type, message));
             Automatic.JobIsBusyEvent += (sender, job, busy) => RunOnUI(() => SetJobColumn(job, 1, busy ? "Bezig" : "Wachten"));
 
-            // Without a controller the report queue is null and a failure mail breaks the job.
+            // The controller sends the queued e-mail reports for as long as the window lives.
             _emailcontroller = new EmailController();
             EmailController.EmailSendReport += EmailController_EmailSendReport;
             SystemEvents.SessionEnding += SystemEvents_SessionEnding;

@@ -179,7 +179,7 @@ namespace JalleRio.ZendeNia.Lib.Tests
             string script = Path.Combine(Folder, "na.sh");
             string output = Path.Combine(Folder, "na.txt");
             File.WriteAllText(script, "#!/bin/sh\necho \"$1\" >> \"$2\"\n");
-            Process("chmod", $"+x \"{script}\"");
+            Assert.Equal(0, Execute("chmod", $"+x \"{script}\"", null));
 
             JobSettings success = CopyJob("Commando gelukt", "gelukt.wav");
             success.GeneralSection.RunCmdWhenSucceedEndabled = true;
@@ -207,14 +207,6 @@ namespace JalleRio.ZendeNia.Lib.Tests
                 Thread.Sleep(50);
             }
             return File.Exists(file) ? File.ReadAllLines(file) : new string[0];
-        }
-
-        private static void Process(string program, string arguments)
-        {
-            using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(program, arguments) { UseShellExecute = false }))
-            {
-                process.WaitForExit();
-            }
         }
 
         [Fact]

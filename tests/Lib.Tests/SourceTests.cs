@@ -205,7 +205,7 @@ namespace JalleRio.ZendeNia.Lib.Tests
             throw new Exception($"{program} start niet op poort {port}.");
         }
 
-        private static int Execute(string program, string arguments, string input)
+        protected static int Execute(string program, string arguments, string input)
         {
             using (Process process = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true }))
             {

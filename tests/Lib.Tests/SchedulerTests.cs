@@ -189,9 +189,9 @@ namespace JalleRio.ZendeNia.Lib.Tests
             ExecuteAutomaticProfessional automatic = NewProfessional();
             try
             {
-                // The first version read counts as new.
+                // The first version read runs the job only with "uitvoeren bij opstarten".
                 Assert.True(automatic.Start(), automatic.ErrorMessage);
-                Assert.True(_fired.WaitOne(TimeSpan.FromSeconds(10)), string.Join(" | ", Said()));
+                Assert.False(_fired.WaitOne(TimeSpan.FromSeconds(3)), "Uitgevoerd bij opstarten.");
 
                 for (int change = 1; change <= 2; change++)
                 {
@@ -201,7 +201,7 @@ namespace JalleRio.ZendeNia.Lib.Tests
                     Served["/feed.xml"] = Feed(version.AddHours(change));
                     Assert.True(_fired.WaitOne(TimeSpan.FromSeconds(10)), string.Join(" | ", Said()));
                 }
-                Assert.Equal(3, _runs.Count);
+                Assert.Equal(2, _runs.Count);
             }
             finally
             {

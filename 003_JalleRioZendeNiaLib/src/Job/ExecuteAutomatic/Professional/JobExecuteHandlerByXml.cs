@@ -140,6 +140,12 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
                     }
                     else
                     {
+                        // Without "uitvoeren bij opstarten" the version read first after the
+                        // program starts only sets the version to compare with.
+                        if (LatestAudioTime == DateTime.MinValue && !_job.ExecutionSection.XmlRunApplicationStart)
+                        {
+                            LatestAudioTime = _currentaudiotime;
+                        }
                         // A change in either direction counts as new audio, so an older time in
                         // the feed also triggers the job.
                         if (!_currentaudiotime.Equals(LatestAudioTime))

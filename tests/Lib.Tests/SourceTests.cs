@@ -160,6 +160,23 @@ namespace JalleRio.ZendeNia.Lib.Tests
         }
 
         /// <summary>
+        /// pyftpdlib with explicit TLS (python3-openssl) on 127.0.0.1, its new certificate for 127.0.0.1
+        /// trusted by Mono for this user through cert-sync.
+        /// </summary>
+        protected int StartFtpes()
+        {
+            int port = FreePort();
+            string key = Path.Combine(Folder, "ftp.key"), certificate = Path.Combine(Folder, "ftp.pem");
+            Assert.Equal(0, Execute("openssl", $"genpkey -quiet -algorithm RSA -out \"{key}\"", null));
+            Assert.Equal(0, Execute("openssl", $"req -x509 -key \"{key}\" -days 1 -subj /O={Guid.NewGuid():N}/CN=127.0.0.1 -addext basicConstraints=critical,CA:FALSE -out \"{certificate}\"", null));
+            Assert.Equal(0, Execute("cert-sync", $"--user \"{certificate}\"", null));
+            string server = "import sys; from pyftpdlib import authorizers, handlers, servers; a = authorizers.DummyAuthorizer(); a.add_user(*sys.argv[1:4]); " +
+                "h = handlers.TLS_FTPHandler; h.authorizer = a; h.certfile, h.keyfile = sys.argv[4:6]; servers.FTPServer(('127.0.0.1', int(sys.argv[6])), h).serve_forever()";
+            StartServer("/usr/bin/python3", $"-c \"{server}\" {User} {Password} \"{SourceFolder}\" \"{certificate}\" \"{key}\" {port}", port);
+            return port;
+        }
+
+        /// <summary>
         /// OpenSSH on 127.0.0.1 with its own host key and configuration; User logs in with Password.
         /// </summary>
         protected int StartSftp()
@@ -311,6 +328,22 @@ namespace JalleRio.ZendeNia.Lib.Tests
             job.SourceSection.FTPRFC1738 = $"ftp://{User}:{Password}@127.0.0.1:{port}/rfc.wav";
 
             AssertDelivered(Run(job, DateTime.Now), "rfc.wav");
+        }
+
+        [Fact]
+        public void FtpesJobFetchesTheFileOverTls()
+        {
+            File.WriteAllBytes(Path.Combine(SourceFolder, "ftpes.wav"), Wave);
+            int port = StartFtpes();
+            JobSettings job = NewJob(SourceEnum.FTP);
+            job.SourceSection.FTPType = FTPTypeEnum.ByHost;
+            job.SourceSection.FTPConnectionType = "FTPES";
+            job.SourceSection.FTPHostname = $"127.0.0.1:{port}";
+            job.SourceSection.FTPUsername = User;
+            job.SourceSection.FTPPassword = Password;
+            job.SourceSection.FTPFile = "/ftpes.wav";
+
+            AssertDelivered(Run(job, DateTime.Now), "ftpes.wav");
         }
 
         [Fact]

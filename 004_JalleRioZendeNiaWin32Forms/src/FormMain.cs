@@ -304,13 +304,19 @@ namespace JalleRio.ZendeNia.Win32.Forms
             }
             ButtonStart.Enabled = ButtonCancel.Enabled = jobs.Count > 0;
 
+            // A job that is still there keeps its "Volgende start": a countdown is only sent again when it changes.
+            Dictionary<string, string> nextstart = new Dictionary<string, string>();
+            foreach (ListViewItem item in ListViewJobs.Items)
+            {
+                nextstart[item.Name] = item.SubItems[2].Text;
+            }
             ListViewJobs.Items.Clear();
             foreach (JobSettings job in jobs)
             {
                 ListViewItem item = new ListViewItem(job.ToString());
                 item.Name = job.GeneralSection.Guid.ToString();
                 item.SubItems.Add(_executions.Exists(x => x.Job.GeneralSection.Guid == job.GeneralSection.Guid) ? "Bezig" : string.Empty);
-                item.SubItems.Add(string.Empty);
+                item.SubItems.Add(nextstart.TryGetValue(item.Name, out string text) ? text : string.Empty);
                 ListViewJobs.Items.Add(item);
             }
         }
@@ -464,15 +470,16 @@ namespace JalleRio.ZendeNia.Win32.Forms
             this.LabelAutomatic.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.LabelAutomatic.Location = new System.Drawing.Point(12, 64);
             this.LabelAutomatic.Name = "LabelAutomatic";
-            this.LabelAutomatic.Size = new System.Drawing.Size(736, 60);
+            this.LabelAutomatic.Size = new System.Drawing.Size(736, 150);
             this.LabelAutomatic.WordWrap = true;
+            this.LabelAutomatic.TextLineAlignment = System.Drawing.StringAlignment.Near;
             // ListViewJobs
             this.ListViewJobs.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.ListViewJobs.Columns.Add("Opdracht", 250);
             this.ListViewJobs.Columns.Add("Status", 200);
             this.ListViewJobs.Columns.Add("Volgende start", 270);
             this.ListViewJobs.FullRowSelect = true;
-            this.ListViewJobs.Location = new System.Drawing.Point(12, 130);
+            this.ListViewJobs.Location = new System.Drawing.Point(12, 220);
             this.ListViewJobs.Name = "ListViewJobs";
             this.ListViewJobs.Size = new System.Drawing.Size(736, 140);
             this.ListViewJobs.View = View.Details;
@@ -482,7 +489,7 @@ namespace JalleRio.ZendeNia.Win32.Forms
             this.ListViewMessages.Columns.Add("Opdracht", 150);
             this.ListViewMessages.Columns.Add("Melding", 500);
             this.ListViewMessages.FullRowSelect = true;
-            this.ListViewMessages.Location = new System.Drawing.Point(12, 280);
+            this.ListViewMessages.Location = new System.Drawing.Point(12, 370);
             this.ListViewMessages.Name = "ListViewMessages";
             this.ListViewMessages.Size = new System.Drawing.Size(736, 210);
             this.ListViewMessages.View = View.Details;
@@ -499,7 +506,7 @@ namespace JalleRio.ZendeNia.Win32.Forms
             this.TimerExecutions.Tick += new EventHandler(this.TimerExecutions_Tick);
             this.TimerExecutions.Enabled = true;
             // FormMain
-            this.ClientSize = new System.Drawing.Size(760, 520);
+            this.ClientSize = new System.Drawing.Size(760, 610);
             this.Controls.Add(this.labelX1);
             this.Controls.Add(this.ComboBoxJobs);
             this.Controls.Add(this.ButtonStart);

@@ -49,6 +49,15 @@ namespace JalleRio.ZendeNia.Win32.Forms
             {
                 _automatic.AddJobAndRun(job);
             }
+            // The label says what StartAutomatic says; with no job left, that finds nothing to start.
+            if (JobAdmin.DefaultInstance.GetAvailableJobs().Count == 0)
+            {
+                StartAutomatic();
+            }
+            else
+            {
+                LabelAutomatic.Text = "Opdrachten worden automatisch uitgevoerd.";
+            }
         }
 
         protected override void AutomaticRunEnded(JobSettings job)

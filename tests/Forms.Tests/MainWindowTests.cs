@@ -120,10 +120,18 @@ namespace JalleRio.ZendeNia.Forms.Tests
         [Fact]
         public void FreewareProgramStartsWithMainWindowAndFolders()
         {
+            // Two jobs on the same minute: the scheduler's whole refusal must fit the label.
+            JobSettings first = LocalJob("Eerste", ExecutionEnum.Timeschema, out _), second = LocalJob("Tweede", ExecutionEnum.Timeschema, out _);
+            Assert.True(JobAdmin.DefaultInstance.Save(first, out string error) && JobAdmin.DefaultInstance.Save(second, out error), error);
             FormMainFreeware form = Open<FormMainFreeware>(Win32.Program.Main, out Thread ui);
             try
             {
                 Assert.Equal("PELLAREL AudioDownload Tool Freeware", (string)form.Invoke(new Func<string>(() => form.Text)));
+                Assert.True((bool)form.Invoke(new Func<bool>(() =>
+                {
+                    Control label = form.Controls.Find("LabelAutomatic", true)[0];
+                    return label.Text.Contains("gelijke starttijden") && label.GetPreferredSize(new System.Drawing.Size(label.Width, 0)).Height <= label.Height;
+                })));
                 Assert.True(Directory.Exists(ApplicationConfiguration.JobsDirectory));
                 Assert.True(Directory.Exists(ApplicationConfiguration.TemporaryDirectory));
                 Assert.True(Directory.Exists(ApplicationConfiguration.LogFilesDirectory));
@@ -131,6 +139,8 @@ namespace JalleRio.ZendeNia.Forms.Tests
             }
             finally
             {
+                JobAdmin.DefaultInstance.Remove(first);
+                JobAdmin.DefaultInstance.Remove(second);
                 form.Invoke(new MethodInvoker(form.Close));
                 Assert.True(ui.Join(30000));
             }
@@ -174,6 +184,14 @@ namespace JalleRio.ZendeNia.Forms.Tests
             FormMainFreeware form = Open<FormMainFreeware>(() => Application.Run(new FormMainFreeware()), out Thread ui);
             try
             {
+                // Closing 'Beheer opdrachten' keeps the countdown in "Volgende start".
+                Assert.True(WaitFor(() => !ListViewText(form, "ListViewJobs").EndsWith("| "), 10), ListViewText(form, "ListViewJobs"));
+                form.BeginInvoke(new MethodInvoker(() => ((MenuStrip)form.MainMenuStrip).Items["MenuItemJobs"].PerformClick()));
+                Assert.True(WaitFor(() => Application.OpenForms.Cast<Form>().ToArray().Any(f => f.GetType().Name == "FormListJobs" && f.Visible), 30));
+                form.Invoke(new MethodInvoker(() => Application.OpenForms.Cast<Form>().First(f => f.GetType().Name == "FormListJobs").Close()));
+                Assert.True(WaitFor(() => !Application.OpenForms.Cast<Form>().ToArray().Any(f => f.GetType().Name == "FormListJobs"), 30));
+                Assert.False(ListViewText(form, "ListViewJobs").EndsWith("| "), ListViewText(form, "ListViewJobs"));
+
                 using (CloseRegistrationNotices(form))
                 {
                     Assert.True(WaitFor(() => ListViewText(form, "ListViewJobs").Contains("Tijdschema | Met succes uitgevoerd"), 200), ListViewText(form, "ListViewMessages"));

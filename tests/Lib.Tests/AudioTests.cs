@@ -23,7 +23,6 @@ using static JalleRio.ZendeNia.Lib.Tests.TestAudio;
 namespace JalleRio.ZendeNia.Lib.Tests
 {
     // The audio jobs read the static configuration (LAME priority, edition), so they share its collection.
-    // Their Run() methods pump Windows Forms messages: run under xvfb-run.
     [Collection("ApplicationConfiguration")]
     public class AudioTests
     {

@@ -53,7 +53,7 @@ namespace JalleRio.ZendeNia.Lib.Tests
             JobSettings job = LocalJob("nieuws.wav", 2, Tone(2, 440));
             job.DestionationSection.DestionationDirectories.Add(second);
             job.DestionationSection.RenameAudioFileEnabled = true;
-            job.DestionationSection.RenameAudioFile = "%opdracht%_%hh%.mp3";
+            job.DestionationSection.RenameAudioFile = "%bestandsnaam%_%opdracht%_%hh%.mp3";
             job.DestionationSection.AudioFormatEnabled = true;
             job.DestionationSection.Audioformat = DestionationSection.AudioFormat.MP3;
             job.DestionationSection.AudioSampleRateEnabled = true;
@@ -68,7 +68,7 @@ namespace JalleRio.ZendeNia.Lib.Tests
 
             foreach (string folder in new[] { Destination, second })
             {
-                Measured mp3 = Measure(Path.Combine(folder, $"{job.GeneralSection.Description}_{time:HH}.mp3"));
+                Measured mp3 = Measure(Path.Combine(folder, $"nieuws_{job.GeneralSection.Description}_{time:HH}.mp3"));
                 Assert.True(mp3.IsMp3);
                 Assert.Equal(1, mp3.Channels);
                 Assert.Equal(22050, mp3.Rate);

@@ -410,6 +410,17 @@ namespace JalleRio.ZendeNia.Lib.Tests
             job.SourceSection.XmlXPathAudioFile = "/feed/audio/file";
 
             AssertDelivered(Run(job, DateTime.Now), "uitzending.wav");
+
+            // An ftp:// location is fetched from the server and login that it names.
+            File.WriteAllBytes(Path.Combine(SourceFolder, "f1.wav"), Wave);
+            int ftp = StartFtp();
+            Served["/feed.xml"] = Encoding.UTF8.GetBytes($"<feed><audio><file>ftp://{User}:{Password}@127.0.0.1:{ftp}/f1.wav</file></audio></feed>");
+            AssertDelivered(Run(job, DateTime.Now), "f1.wav");
+
+            Served["/feed.xml"] = Encoding.UTF8.GetBytes($"<feed><audio><file>ftp://{User}:{Password}@127.0.0.1:{ftp}/ontbreekt.wav</file></audio></feed>");
+            JobExecution missing = Run(job, DateTime.Now);
+            Assert.Equal(StatusExecutionEnum.FinishedWithError, missing.StatusExecuting);
+            Assert.Contains("Bestand op FTP server is niet gevonden", missing.ErrorMessage);
         }
     }
 

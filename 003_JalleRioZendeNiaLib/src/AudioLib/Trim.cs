@@ -20,7 +20,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib
         private Thread _runningthread = null;
 
         /// <summary>
-        /// Blocks until the worker thread ends and pumps window messages meanwhile. Read
+        /// Blocks until the worker thread ends. Read
         /// ErrorMessage and the cut positions afterwards.
         /// </summary>
         public void Run()
@@ -30,7 +30,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib
 
             while(_runningthread.IsAlive)
             {
-                Application.DoEvents();
+                Thread.Sleep(10);
             }
         }
 

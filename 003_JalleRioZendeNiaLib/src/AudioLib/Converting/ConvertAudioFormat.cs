@@ -47,15 +47,14 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Converting
         /// </summary>
         public void Run()
         {
-            // Run blocks the caller but keeps pumping Windows Forms messages until the worker
-            // thread ends. An error in the worker is stored and rethrown here on the calling
-            // thread.
+            // Run blocks the caller until the worker thread ends. An error in the worker is stored
+            // and rethrown here on the calling thread.
             _exceptionduringprocess = null;
             _runningthread = new Thread(new ThreadStart(RunAsync));
             _runningthread.Start();
             while (_runningthread.IsAlive)
             {
-                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(10);
             }
             if (_exceptionduringprocess != null)
             {

@@ -37,16 +37,14 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Converting
         /// <exception cref="System.ApplicationException">Bron van audio bestand is niet opgegeven.</exception>
         public void Run()
         {
-            // The work runs on a worker thread while this thread pumps the message loop, so a form
-            // stays responsive and can call Cancel during processing.
+            // The work runs on a worker thread while this thread waits; Cancel aborts it.
             this._runningthread = new System.Threading.Thread(this.RunAsync);
             this._runningthread.Start();
 
-            // Busy-waits until the worker ends normally or by abort; each pass handles pending
-            // window messages.
+            // Waits until the worker ends normally or by abort.
             while (this._runningthread.IsAlive)
             {
-                Application.DoEvents();
+                Thread.Sleep(10);
             }
 
             // An error caught on the worker is stored and rethrown here, so the caller sees it on

@@ -44,8 +44,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.NewsSplit
         private bool _cancel = false;
 
         /// <summary>
-        /// Blocks the caller until the worker stops, pumping Windows messages so status events and
-        /// a Cancel click can still be handled.
+        /// Blocks the caller until the worker stops.
         /// </summary>
         public void Run(TypeSplitEnum SplitOption) 
         {
@@ -57,7 +56,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.NewsSplit
             // Busy loop: it exits only when the worker has ended normally or by Abort.
             while (_runningthread.IsAlive)
             {
-                Application.DoEvents();
+                Thread.Sleep(10);
             }
         }
 

@@ -27,8 +27,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Mix.MixNews
     private Exception _exceptionduringprocess;
 
     /// <summary>
-    /// Starts the mix on a worker thread and pumps the Windows Forms message loop until it ends, so
-    /// the UI stays responsive while the call still blocks. Problems that can be recovered from end
+    /// Starts the mix on a worker thread and blocks until it ends. Problems that can be recovered from end
     /// up in ErrorMessages. Only an exception stored by the worker is rethrown here.
     /// </summary>
     public void Run()
@@ -39,7 +38,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Mix.MixNews
       // IsAlive also ends the loop after Cancel calls Thread.Abort, whatever state the aborted
       // worker ends in.
       while (_runningthread.IsAlive) // loop is active while the thread runs
-        System.Windows.Forms.Application.DoEvents();
+        Thread.Sleep(10);
 
       // The exception was captured on the worker thread and is rethrown on the caller's thread, so
       // callers see it as coming from Run.

@@ -221,7 +221,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                     {
                         // Renaming replaces the whole name, including any extension that was added
                         // above, so the pattern itself decides the extension.
-                        _destionationfile = GeneralFunctions.FormatName(_jobsettings, null, _jobsettings.DestionationSection.RenameAudioFile, _jobexecutedata.TimeExecute);
+                        _destionationfile = GeneralFunctions.FormatName(_jobsettings, _jobexecutedata.FilenameSource, _jobsettings.DestionationSection.RenameAudioFile, _jobexecutedata.TimeExecute);
 
                         if (_jobexecutedata.Files.Count > 1)
                         {
@@ -274,17 +274,12 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
 
                     DestionationComponent.CopyFileAsyncDelegate _startcopyfile = new DestionationComponent.CopyFileAsyncDelegate(CopyFile);
                     // The copy runs on a thread-pool thread through BeginInvoke while this thread
-                    // pumps the message loop below, so the form stays responsive during a long
-                    // copy; EndInvoke must be called to collect the result.
+                    // waits below; EndInvoke must be called to collect the result.
                     System.IAsyncResult asyncResult = _startcopyfile.BeginInvoke(item.Value.TempFile, _destionationdir, null, null);
 
                     while (!asyncResult.IsCompleted)
                     {
                         Thread.Sleep(10);
-                        // DoEvents lets the form process input, including a cancel request, but
-                        // that request only takes effect at the next _cancel check, after this
-                        // copy finishes.
-                        Application.DoEvents();
                     }
 
                     // CopyFile reports failure as a non-empty message instead of throwing, so an

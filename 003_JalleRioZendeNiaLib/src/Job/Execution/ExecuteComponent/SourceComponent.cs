@@ -358,8 +358,10 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                     _sourcelocation = _jobsettings.SourceSection.FTPFile;
                 }
 
-                Setting.Section.FTPTypeEnum ftptype = _jobsettings.SourceSection.FTPType;
-                string rfc1738 = _jobsettings.SourceSection.FTPRFC1738;
+                // A location from the XML is a whole ftp:// address and replaces the job's own.
+                bool fromxml = _jobsettings.SourceSection.Source == Setting.Section.SourceEnum.XML;
+                Setting.Section.FTPTypeEnum ftptype = fromxml ? Setting.Section.FTPTypeEnum.Rfc1738 : _jobsettings.SourceSection.FTPType;
+                string rfc1738 = fromxml ? _sourcelocation : _jobsettings.SourceSection.FTPRFC1738;
                 
                 _jobexecutedata.FilenameSource = Path.GetFileName(_sourcelocation);
 

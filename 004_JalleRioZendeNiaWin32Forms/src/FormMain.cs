@@ -82,7 +82,15 @@ namespace JalleRio.ZendeNia.Win32.Forms
         #region "AUTOMATIC"
         protected void StartAutomatic()
         {
-            if (Automatic.Start())
+            ShowAutomatic(Automatic.Start());
+        }
+
+        /// <summary>
+        /// Says whether the scheduler runs the jobs, or why not.
+        /// </summary>
+        protected void ShowAutomatic(bool started)
+        {
+            if (started)
             {
                 LabelAutomatic.Text = "Opdrachten worden automatisch uitgevoerd.";
             }

@@ -49,14 +49,14 @@ namespace JalleRio.ZendeNia.Win32.Forms
             {
                 _automatic.AddJobAndRun(job);
             }
-            // The label says what StartAutomatic says; with no job left, that finds nothing to start.
+            // The jobs left run automatically; with none left, StartAutomatic finds nothing to start and says so.
             if (JobAdmin.DefaultInstance.GetAvailableJobs().Count == 0)
             {
                 StartAutomatic();
             }
             else
             {
-                LabelAutomatic.Text = "Opdrachten worden automatisch uitgevoerd.";
+                ShowAutomatic(true);
             }
         }
 

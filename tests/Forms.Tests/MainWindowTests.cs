@@ -8,6 +8,7 @@ using JalleRio.ZendeNia.Lib.General.Enums;
 using JalleRio.ZendeNia.Lib.Job.Setting;
 using JalleRio.ZendeNia.Lib.Job.Setting.Section;
 using JalleRio.ZendeNia.Win32.Forms;
+using JalleRio.ZendeNia.Win32.Forms.Jobs;
 using Xunit;
 
 // WinForms under Mono and the library's static configuration: one test at a time.
@@ -187,9 +188,9 @@ namespace JalleRio.ZendeNia.Forms.Tests
                 // Closing 'Beheer opdrachten' keeps the countdown in "Volgende start".
                 Assert.True(WaitFor(() => !ListViewText(form, "ListViewJobs").EndsWith("| "), 10), ListViewText(form, "ListViewJobs"));
                 form.BeginInvoke(new MethodInvoker(() => ((MenuStrip)form.MainMenuStrip).Items["MenuItemJobs"].PerformClick()));
-                Assert.True(WaitFor(() => Application.OpenForms.Cast<Form>().ToArray().Any(f => f.GetType().Name == "FormListJobs" && f.Visible), 30));
-                form.Invoke(new MethodInvoker(() => Application.OpenForms.Cast<Form>().First(f => f.GetType().Name == "FormListJobs").Close()));
-                Assert.True(WaitFor(() => !Application.OpenForms.Cast<Form>().ToArray().Any(f => f.GetType().Name == "FormListJobs"), 30));
+                Assert.True(WaitFor(() => Application.OpenForms.Cast<Form>().ToArray().OfType<FormListJobs>().Any(f => f.Visible), 30));
+                form.Invoke(new MethodInvoker(() => Application.OpenForms.Cast<Form>().OfType<FormListJobs>().First().Close()));
+                Assert.True(WaitFor(() => !Application.OpenForms.Cast<Form>().ToArray().OfType<FormListJobs>().Any(), 30));
                 Assert.False(ListViewText(form, "ListViewJobs").EndsWith("| "), ListViewText(form, "ListViewJobs"));
 
                 using (CloseRegistrationNotices(form))

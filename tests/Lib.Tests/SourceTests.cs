@@ -262,6 +262,19 @@ namespace JalleRio.ZendeNia.Lib.Tests
 
     public class SourceTests : SourceJobTest
     {
+        /// <summary>An FTP, FTPES or SFTP job by host and port, logging in as User.</summary>
+        private JobSettings FtpJobByHost(string connection, int port, string password, string file)
+        {
+            JobSettings job = NewJob(SourceEnum.FTP);
+            job.SourceSection.FTPType = FTPTypeEnum.ByHost;
+            job.SourceSection.FTPConnectionType = connection;
+            job.SourceSection.FTPHostname = $"127.0.0.1:{port}";
+            job.SourceSection.FTPUsername = User;
+            job.SourceSection.FTPPassword = password;
+            job.SourceSection.FTPFile = file;
+            return job;
+        }
+
         [Fact]
         public void HttpJobFetchesTheNamedFile()
         {
@@ -307,13 +320,7 @@ namespace JalleRio.ZendeNia.Lib.Tests
         {
             File.WriteAllBytes(Path.Combine(SourceFolder, "ftp.wav"), Wave);
             int port = StartFtp();
-            JobSettings job = NewJob(SourceEnum.FTP);
-            job.SourceSection.FTPType = FTPTypeEnum.ByHost;
-            job.SourceSection.FTPConnectionType = "FTP";
-            job.SourceSection.FTPHostname = $"127.0.0.1:{port}";
-            job.SourceSection.FTPUsername = User;
-            job.SourceSection.FTPPassword = Password;
-            job.SourceSection.FTPFile = "/ftp.wav";
+            JobSettings job = FtpJobByHost("FTP", port, Password, "/ftp.wav");
 
             AssertDelivered(Run(job, DateTime.Now), "ftp.wav");
         }
@@ -335,13 +342,7 @@ namespace JalleRio.ZendeNia.Lib.Tests
         {
             File.WriteAllBytes(Path.Combine(SourceFolder, "ftpes.wav"), Wave);
             int port = StartFtpes();
-            JobSettings job = NewJob(SourceEnum.FTP);
-            job.SourceSection.FTPType = FTPTypeEnum.ByHost;
-            job.SourceSection.FTPConnectionType = "FTPES";
-            job.SourceSection.FTPHostname = $"127.0.0.1:{port}";
-            job.SourceSection.FTPUsername = User;
-            job.SourceSection.FTPPassword = Password;
-            job.SourceSection.FTPFile = "/ftpes.wav";
+            JobSettings job = FtpJobByHost("FTPES", port, Password, "/ftpes.wav");
 
             AssertDelivered(Run(job, DateTime.Now), "ftpes.wav");
         }
@@ -351,13 +352,7 @@ namespace JalleRio.ZendeNia.Lib.Tests
         {
             File.WriteAllBytes(Path.Combine(SourceFolder, "ftp.wav"), Wave);
             int port = StartFtp();
-            JobSettings job = NewJob(SourceEnum.FTP);
-            job.SourceSection.FTPType = FTPTypeEnum.ByHost;
-            job.SourceSection.FTPConnectionType = "FTP";
-            job.SourceSection.FTPHostname = $"127.0.0.1:{port}";
-            job.SourceSection.FTPUsername = User;
-            job.SourceSection.FTPPassword = "fout";
-            job.SourceSection.FTPFile = "/ftp.wav";
+            JobSettings job = FtpJobByHost("FTP", port, "fout", "/ftp.wav");
 
             JobExecution execution = Run(job, DateTime.Now);
 
@@ -372,13 +367,7 @@ namespace JalleRio.ZendeNia.Lib.Tests
             string file = Path.Combine(SourceFolder, "sftp.wav");
             File.WriteAllBytes(file, Wave);
             int port = StartSftp();
-            JobSettings job = NewJob(SourceEnum.FTP);
-            job.SourceSection.FTPType = FTPTypeEnum.ByHost;
-            job.SourceSection.FTPConnectionType = "SFTP";
-            job.SourceSection.FTPHostname = $"127.0.0.1:{port}";
-            job.SourceSection.FTPUsername = User;
-            job.SourceSection.FTPPassword = Password;
-            job.SourceSection.FTPFile = file;
+            JobSettings job = FtpJobByHost("SFTP", port, Password, file);
 
             AssertDelivered(Run(job, DateTime.Now), "sftp.wav");
         }

@@ -74,10 +74,19 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Converting
 
             // The result is written next to the source as "_conv_" plus the name, and at the end
             // it replaces the source file itself.
-            string destinationfile = Path.Combine(Path.GetDirectoryName(_sourceFile), "_conv_" + Path.GetFileName(_sourceFile));
-            if (File.Exists(destinationfile))
+            string destinationfile;
+            try
             {
-                File.Delete(destinationfile);
+                destinationfile = Path.Combine(Path.GetDirectoryName(_sourceFile), "_conv_" + Path.GetFileName(_sourceFile));
+                if (File.Exists(destinationfile))
+                {
+                    File.Delete(destinationfile);
+                }
+            }
+            catch (Exception ex)
+            {
+                _exceptionduringprocess = ex;
+                return;
             }
 
             BassNet.Registration("info@example.com", "YOUR_BASS_REGISTRATION_KEY");

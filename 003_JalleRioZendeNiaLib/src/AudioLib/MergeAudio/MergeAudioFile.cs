@@ -103,7 +103,11 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.MergeAudio
                 BASS_CHANNELINFO info = Bass.BASS_ChannelGetInfo(stream);
                 channels = info.chans;
                 freq = info.freq;
-                res = info.origres;
+                // A compressed source has no original resolution (0) and keeps the 16-bit default.
+                if (info.origres > 0)
+                {
+                    res = info.origres;
+                }
                 // The buffer covers 0.1 second of the first file; for 44100 Hz 16-bit stereo that
                 // is 17640 bytes. Because a short array of that many elements is allocated, the
                 // buffer holds twice that in bytes.
@@ -151,7 +155,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.MergeAudio
                     if (!_sourceFiles.Last().Equals(sourcefile))
                     {
                         // mute for  n ms
-                        var sstream = Bass.BASS_StreamCreate(freq, channels, BASSFlag.BASS_STREAM_DECODE, (handle, streamBuffer, length, user) =>
+                        STREAMPROC silenceProc = (handle, streamBuffer, length, user) =>
                         {
                             // we have to check that we are not outside our desired data range here.
                             long position = Bass.BASS_ChannelGetPosition(handle, BASSMode.BASS_POS_DECODE);
@@ -184,7 +188,8 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.MergeAudio
                                 return length;
                             }
 
-                        }, IntPtr.Zero);
+                        };
+                        var sstream = Bass.BASS_StreamCreate(freq, channels, BASSFlag.BASS_STREAM_DECODE, silenceProc, IntPtr.Zero);
 
                         BassMix.BASS_Mixer_StreamAddChannel(mixer, sstream, BASSFlag.BASS_MIXER_DOWNMIX);
                         while (Bass.BASS_ChannelIsActive(sstream) == BASSActive.BASS_ACTIVE_PLAYING)
@@ -195,6 +200,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.MergeAudio
                         // finished with this STREAM
                         BassMix.BASS_Mixer_ChannelRemove(sstream);
                         Bass.BASS_StreamFree(sstream);
+                        GC.KeepAlive(silenceProc);
                     }
                 }
             }

@@ -32,6 +32,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Mix.MixNews
     /// </summary>
     public void Run()
     {
+      _exceptionduringprocess = null;
       _runningthread = new Thread(RunAsync);
       _runningthread.Start();
 
@@ -633,7 +634,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Mix.MixNews
             // check of de achtergrond ingemixt moet worden
             if (_mixFiles.ContainsKey(MixNewsPositions.Opener) && _mixFiles[MixNewsPositions.Opener].UseMixPoint)
               if (Bass.BASS_ChannelIsActive(_mixFiles[MixNewsPositions.Opener].BassHandlr) != BASSActive.BASS_ACTIVE_PLAYING &&
-                  Bass.BASS_ChannelIsActive(_mixFiles[MixNewsPositions.Opener].BassHandlr) != BASSActive.BASS_ACTIVE_STOPPED)
+                  _mixFiles[MixNewsPositions.Opener].BassHandlr != 0)
                 if (_mixFiles.ContainsKey(MixNewsPositions.Background))
                   if (_mixFiles[MixNewsPositions.Background].BassHandlr == 0)
                   {
@@ -1236,8 +1237,15 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Mix.MixNews
       {
         // The source is deleted first because File.Move on .NET Framework fails when the
         // destination already exists.
-        System.IO.File.Delete(_sourcefilename);
-        System.IO.File.Move(tempfilename, _sourcefilename);
+        try
+        {
+          System.IO.File.Delete(_sourcefilename);
+          System.IO.File.Move(tempfilename, _sourcefilename);
+        }
+        catch (Exception ex)
+        {
+          _exceptionduringprocess = ex;
+        }
       }
     }
 

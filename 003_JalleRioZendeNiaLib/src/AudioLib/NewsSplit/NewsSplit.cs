@@ -199,7 +199,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.NewsSplit
             {
                 try
                 {
-                    if (!fi.Name.Equals(Path.GetFileName(_sourcefile), StringComparison.CurrentCultureIgnoreCase))
+                    if (!fi.Name.Equals(Path.GetFileName(_sourcefile), StringComparison.CurrentCultureIgnoreCase) && IsSplitOutputName(fi.Name, Path.GetFileNameWithoutExtension(_sourcefile)))
                     {
                         if ((DateTime.Now - fi.CreationTime).TotalHours >= 1)
                         {
@@ -647,6 +647,19 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.NewsSplit
             {
                 ProcessSplittingNewsEvent(Message);
             }
+        }
+
+        /// <summary>
+        /// True only for names this class writes: base name, underscore, item number, .mp3 or .wav.
+        /// </summary>
+        private static bool IsSplitOutputName(string name, string baseName)
+        {
+            string ext = Path.GetExtension(name).ToLowerInvariant();
+            string stem = Path.GetFileNameWithoutExtension(name);
+            return (ext == ".mp3" || ext == ".wav")
+                && stem.Length >= baseName.Length + 3
+                && stem.StartsWith(baseName + "_", StringComparison.CurrentCultureIgnoreCase)
+                && stem.Substring(baseName.Length + 1).All(char.IsDigit);
         }
 
         public class AudioItemData

@@ -149,9 +149,9 @@ namespace JalleRio.ZendeNia.Lib.AudioLib
                     return;
                 }
 
-                // Sound never dropped below ThresholdDbEnd after the start, so the cut runs to the
-                // full length.
-                if(endPos == 0)
+                // Sound never dropped below ThresholdDbEnd after the start, or was still loud at
+                // the end of the file, so the cut runs to the full length.
+                if(endPos == 0 || inSound)
                 {
                     endPos = Bass.BASS_ChannelGetLength(chan);
                 }

@@ -114,7 +114,7 @@ namespace JalleRio.ZendeNia.Lib.Configuration.ConfigurationSections
         }
 
         /// <summary>
-        /// Scalars are copied by value. SMSStartEndTime and EmailSettings are cloned. The two lists
+        /// Scalars are copied by value. SMSStartEndTime and EmailSettings are cloned. The three lists
         /// get new collections, but those collections hold the same element objects.
         /// </summary>
         public object Clone()
@@ -143,6 +143,12 @@ namespace JalleRio.ZendeNia.Lib.Configuration.ConfigurationSections
             foreach (Email.Data.EmailData item in this.EmailAdresses)
             {
                 newobj.EmailAdresses.Add(item);
+            }
+            // As with SMSTelNumber, the DAT profile entries are shared with the original.
+            newobj.DATProfiles = new DATFilesConfigurationColl();
+            foreach (DATFilesConfiguration item in this.DATProfiles)
+            {
+                newobj.DATProfiles.Add(item);
             }
             return newobj;
         }

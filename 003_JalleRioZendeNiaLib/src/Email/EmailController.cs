@@ -77,10 +77,18 @@ namespace JalleRio.ZendeNia.Lib.Email
             }
 
             MailMessage msg = new MailMessage();
-            msg.From = new MailAddress(UserConfiguration.DefaultUserConfiguration.EmailSettings.FromEmailAddress);
-            foreach (EmailData item in UserConfiguration.DefaultUserConfiguration.EmailAdresses)
+            try
             {
-                msg.To.Add(new MailAddress(item.EmailAddress));
+                msg.From = new MailAddress(UserConfiguration.DefaultUserConfiguration.EmailSettings.FromEmailAddress);
+                foreach (EmailData item in UserConfiguration.DefaultUserConfiguration.EmailAdresses)
+                {
+                    msg.To.Add(new MailAddress(item.EmailAddress));
+                }
+            }
+            catch (Exception ex)
+            {
+                EmailSendReport?.Invoke(this, tosend, false, "Ongeldig e-mail adres. " + ex.Message);
+                return;
             }
 
             if (!tosend.Success)

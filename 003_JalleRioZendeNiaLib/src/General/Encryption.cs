@@ -26,9 +26,8 @@ namespace JalleRio.ZendeNia.Lib.General
 
             Encryptor enc = new Encryptor(EncryptionAlgorithm.TripleDes);
 
-            // ASCII encoding turns every character above 127 into '?', so non-ASCII text does not
-            // survive a round trip.
-            byte[] textdecrypt = Encoding.ASCII.GetBytes(TextToEncrypt);
+            // UTF-8 encoding keeps every character, so non-ASCII text survives a round trip.
+            byte[] textdecrypt = Encoding.UTF8.GetBytes(TextToEncrypt);
             byte[] usekey = Encoding.ASCII.GetBytes(key);
 
             byte[] encrypted = enc.Encrypt(textdecrypt, usekey);
@@ -36,7 +35,7 @@ namespace JalleRio.ZendeNia.Lib.General
             e.Text = Convert.ToBase64String(encrypted);
             // The IV is returned next to the ciphertext. Decryp needs it to read the text back, so
             // both values must be stored together.
-            e.VectorText = Encoding.ASCII.GetString(enc.IV);
+            e.VectorText = Encoding.GetEncoding(28591).GetString(enc.IV);
 
             return e;
        }
@@ -46,13 +45,13 @@ namespace JalleRio.ZendeNia.Lib.General
         {
             Decryptor dec = new Decryptor(EncryptionAlgorithm.TripleDes);
 
-            // The IV must be turned back into bytes with the same ASCII encoding that Encrypt
+            // The IV must be turned back into bytes with the same Latin-1 encoding that Encrypt
             // used.
-            dec.IV = Encoding.ASCII.GetBytes(EncrypInfo.VectorText);
+            dec.IV = Encoding.GetEncoding(28591).GetBytes(EncrypInfo.VectorText);
             byte[] usekey = Encoding.ASCII.GetBytes(key);
 
             byte[] original = dec.Decrypt(Convert.FromBase64String(EncrypInfo.Text), usekey);
-            return Encoding.ASCII.GetString(original);
+            return Encoding.UTF8.GetString(original);
         }
 
 

@@ -185,6 +185,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                 // The list is rebuilt per file, so it holds only the folders this run copied the
                 // file to.
                 item.Value.DestionationDirectoriesWithFile = new List<string>();
+                string _basedestionationfile = item.Value.DestionationFile;
 
                 //copy
                 foreach (string item1 in _jobsettings.DestionationSection.DestionationDirectories)
@@ -210,7 +211,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
 
                     // A destination name without an extension gets one derived from the file's
                     // current data, which may have been changed by the conversion above.
-                    _destionationfile = (string.IsNullOrEmpty(System.IO.Path.GetExtension(item.Value.DestionationFile)) ? item.Value.DestionationFile + GeneralFunctions.GetFileExtensionbyFileToHandle(item.Value) : item.Value.DestionationFile);
+                    _destionationfile = (string.IsNullOrEmpty(System.IO.Path.GetExtension(_basedestionationfile)) ? _basedestionationfile + GeneralFunctions.GetFileExtensionbyFileToHandle(item.Value) : _basedestionationfile);
 
                     if (!Directory.Exists(_destionationdir))
                     {

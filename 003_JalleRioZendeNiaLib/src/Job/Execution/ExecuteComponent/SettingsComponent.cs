@@ -180,6 +180,10 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                                     // continuous silence; DECODE lets it be pulled manually into
                                     // the WAV encoder instead of playing.
                                     int mixerHandle = BassMix.BASS_Mixer_StreamCreate(44100, 2, BASSFlag.BASS_STREAM_DECODE | BASSFlag.BASS_MIXER_NONSTOP);
+                                    if (mixerHandle == 0)
+                                    {
+                                        throw new InvalidOperationException(string.Format("Kan mixer stream niet aanmaken ({0}).", Bass.BASS_ErrorGetCode()));
+                                    }
                                     EncoderWAV EncodeStream = new EncoderWAV(mixerHandle);
                                     EncodeStream.OutputFile = tmpsilenceFilename;
                                     // The encoder must be started before data is pulled, or the
@@ -205,7 +209,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                                     EncodeStream.Stop();
                                     Bass.BASS_StreamFree(mixerHandle);
                                     // Indien bestandsextensie .mp3 dan zo volgt nog een conversie naar .mp3.
-                                    if (Path.GetExtension(pJobExecuteData.FilenameSource).IndexOf("mp3") > -1)
+                                    if (Path.GetExtension(pJobExecuteData.FilenameSource).IndexOf("mp3", StringComparison.OrdinalIgnoreCase) > -1)
                                     {
                                         ConvertAudioFormat audioConvert = new ConvertAudioFormat() { Format = FormatType.MP3, SourceFile = tmpsilenceFilename };
                                         try

@@ -89,71 +89,76 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
             if (!_isstarted)
                 return;
 
-            //Remove files
-            foreach(KeyValuePair<DateTime,JobAudioValidData> kv in _handlefiles)
+            try
             {
-                // Each entry is processed once. IsDone keeps it listed for status display until
-                // the daily cleanup removes it.
-                if (kv.Key <= DateTime.Now && kv.Value.IsDone == false)
+                //Remove files
+                foreach(KeyValuePair<DateTime,JobAudioValidData> kv in _handlefiles)
                 {
-                    bool iserror = false;
-                    System.Text.StringBuilder sb = new System.Text.StringBuilder(string.Format("Geldigheid van bestand(en) zijn verlopen voor opdracht '{0}'.", kv.Value.JobDescription));
-
-                    foreach(string sfile in kv.Value.Filenames)
+                    // Each entry is processed once. IsDone keeps it listed for status display until
+                    // the daily cleanup removes it.
+                    if (kv.Key <= DateTime.Now && kv.Value.IsDone == false)
                     {
-                        if (System.IO.File.Exists(sfile))
+                        bool iserror = false;
+                        System.Text.StringBuilder sb = new System.Text.StringBuilder(string.Format("Geldigheid van bestand(en) zijn verlopen voor opdracht '{0}'.", kv.Value.JobDescription));
+
+                        foreach(string sfile in kv.Value.Filenames)
                         {
-                            try
+                            if (System.IO.File.Exists(sfile))
                             {
-                                System.IO.File.Delete(sfile);
-                                sb.AppendFormat("Verwijderd '{0}'", sfile);
+                                try
+                                {
+                                    System.IO.File.Delete(sfile);
+                                    sb.AppendFormat("Verwijderd '{0}'", sfile);
+                                }
+                                catch(Exception ex)
+                                {
+                                    sb.AppendFormat("Verwijderen bestand '{0}' mislukt. {1}", sfile, ex.Message);
+                                    iserror = true;
+                                }
                             }
-                            catch(Exception ex)
+                            else
                             {
-                                sb.AppendFormat("Verwijderen bestand '{0}' mislukt. {1}", sfile, ex.Message);
+                                // A file that is already gone is logged as an error.
+                                sb.AppendFormat("Verwijderen bestand '{0}' mislukt. Bestand niet gevonden.", sfile);
                                 iserror = true;
                             }
                         }
-                        else
+
+                        // One log line is written per entry, listing all of its files.
+                        JalleRio.ZendeNia.Lib.Diagnostics.Logfile.WriteLine(string.Format("[{0}] {1}", kv.Value.JobDescription, sb.ToString()), iserror);
+                        kv.Value.IsDone = true;
+                        _latestupdateoflist = DateTime.Now;
+                    }
+                }
+
+                //Check data structure and remove oldest items
+                if (DateTime.Now >= _cleanup)
+                {
+                    List<DateTime> removelist= new List<DateTime>();
+                    foreach(KeyValuePair<DateTime,JobAudioValidData> kv in _handlefiles)
+                    {
+                        // Entries whose removal time is at least one day in the past are dropped.
+                        if (((TimeSpan)(DateTime.Now - kv.Key)).TotalDays >= 1)
                         {
-                            // A file that is already gone is logged as an error.
-                            sb.AppendFormat("Verwijderen bestand '{0}' mislukt. Bestand niet gevonden.", sfile);
-                            iserror = true;
+                            //Cannot remove now, will throw error (collection is changed)
+                            removelist.Add(kv.Key);
                         }
                     }
 
-                    // One log line is written per entry, listing all of its files.
-                    JalleRio.ZendeNia.Lib.Diagnostics.Logfile.WriteLine(string.Format("[{0}] {1}", kv.Value.JobDescription, sb.ToString()), iserror);
-                    kv.Value.IsDone = true;
-                    _latestupdateoflist = DateTime.Now;
-                }
-            }
-
-            //Check data structure and remove oldest items
-            if (DateTime.Now >= _cleanup)
-            {
-                List<DateTime> removelist= new List<DateTime>();
-                foreach(KeyValuePair<DateTime,JobAudioValidData> kv in _handlefiles)
-                {
-                    // Entries whose removal time is at least one day in the past are dropped.
-                    if (((TimeSpan)(DateTime.Now - kv.Key)).TotalDays >= 1)
+                    foreach(DateTime dt in removelist)
                     {
-                        //Cannot remove now, will throw error (collection is changed)
-                        removelist.Add(kv.Key);
+                        _handlefiles.Remove(dt);
                     }
-                }
 
-                foreach(DateTime dt in removelist)
-                {
-                    _handlefiles.Remove(dt);
+                    _latestupdateoflist = DateTime.Now;
+                    _cleanup = DateTime.Now.AddDays(1);
                 }
-
-                _latestupdateoflist = DateTime.Now;
-                _cleanup = DateTime.Now.AddDays(1);
             }
-
-            // The timer is restarted here because AutoReset is false.
-            _tmr.Start();
+            finally
+            {
+                // The timer is restarted here because AutoReset is false.
+                _tmr.Start();
+            }
         }
 
         public void Stop()

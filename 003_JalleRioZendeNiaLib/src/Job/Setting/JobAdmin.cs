@@ -75,30 +75,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Setting
                 Logfile.WriteLine(ErrorMessage, true);
                 return false;
             }
-            // Verwijder de currentfile
-            try
-            {
-                if (_jobs.ContainsKey(Jobsetting.GeneralSection.Guid) && System.IO.File.Exists(_jobs[Jobsetting.GeneralSection.Guid].Filename))
-                    System.IO.File.Delete(_jobs[Jobsetting.GeneralSection.Guid].Filename);
-            }
-            catch (Exception ex)
-            {
-                ErrorMessage = string.Format(ex.Message);
-                Logfile.WriteLine(ErrorMessage, true);
-                return false;
-            }
             string newfile = this.CreateFilenameOfJob(Jobsetting.GeneralSection.Description);
-            Guid toothersjobs = System.Guid.Empty;
-            foreach (KeyValuePair<Guid, Jobfile> kp in _jobs)
-            {
-                if (kp.Value.Filename.Equals(newfile))
-                {
-                    toothersjobs = kp.Key;
-                }
-            }
-            _jobs.Remove(toothersjobs);
-            if (_jobs.ContainsKey(Jobsetting.GeneralSection.Guid))
-                _jobs.Remove(Jobsetting.GeneralSection.Guid);
             settings.OmitXmlDeclaration = false;
             try
             {
@@ -119,6 +96,30 @@ namespace JalleRio.ZendeNia.Lib.Job.Setting
                 Logfile.WriteLine(ErrorMessage, true);
                 return false;
             }
+            // Verwijder de currentfile
+            try
+            {
+                if (_jobs.ContainsKey(Jobsetting.GeneralSection.Guid) && System.IO.File.Exists(_jobs[Jobsetting.GeneralSection.Guid].Filename)
+                    && !string.Equals(Path.GetFullPath(_jobs[Jobsetting.GeneralSection.Guid].Filename), Path.GetFullPath(newfile), StringComparison.OrdinalIgnoreCase))
+                    System.IO.File.Delete(_jobs[Jobsetting.GeneralSection.Guid].Filename);
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage = string.Format(ex.Message);
+                Logfile.WriteLine(ErrorMessage, true);
+                return false;
+            }
+            Guid toothersjobs = System.Guid.Empty;
+            foreach (KeyValuePair<Guid, Jobfile> kp in _jobs)
+            {
+                if (kp.Value.Filename.Equals(newfile))
+                {
+                    toothersjobs = kp.Key;
+                }
+            }
+            _jobs.Remove(toothersjobs);
+            if (_jobs.ContainsKey(Jobsetting.GeneralSection.Guid))
+                _jobs.Remove(Jobsetting.GeneralSection.Guid);
             _jobs.Add(Jobsetting.GeneralSection.Guid, new Jobfile(Jobsetting, newfile));
             return true;
         }
@@ -149,7 +150,16 @@ namespace JalleRio.ZendeNia.Lib.Job.Setting
             {
                 if (fi.Exists)
                 {
-                    XPathDocument xpathdoc = new XPathDocument(fi.FullName);
+                    XPathDocument xpathdoc;
+                    try
+                    {
+                        xpathdoc = new XPathDocument(fi.FullName);
+                    }
+                    catch (Exception ex)
+                    {
+                        if (pWriteLog) Logfile.WriteLine(string.Format("Opdracht bestand '{0}' wordt niet geladen. {1}", fi.Name, ex.Message), true);
+                        continue;
+                    }
                     XPathNavigator nav = xpathdoc.CreateNavigator();
                     XPathNavigator root = nav.SelectSingleNode(string.Format("//{0}", ApplicationConfiguration.ApplicationNameShort.ToLower()));
                     if (root != null)

@@ -300,7 +300,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Setting.Section
             }
 
             //Audio design options
-            if (pXmlPathNav.SelectSingleNode("audiodesign/design").HasChildren)
+            if (pXmlPathNav.SelectSingleNode("audiodesign/design") != null && pXmlPathNav.SelectSingleNode("audiodesign/design").HasChildren)
             {
                 XPathNavigator vXmpDesignNav = pXmlPathNav.SelectSingleNode("audiodesign/design");
                 this._open.ReadXml(vXmpDesignNav.SelectSingleNode("open/audiofile"));

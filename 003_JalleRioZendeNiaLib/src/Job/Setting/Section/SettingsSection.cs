@@ -113,7 +113,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Setting.Section {
         /// <summary>
         /// Writes a "settings" element. The "age" and "fileaction" elements are written inside
         /// "minplaytime", because that element stays open until after "fileaction". ReadXml relies
-        /// on this nesting only through its "//" searches.
+        /// on this nesting only through its ".//" searches.
         /// </summary>
         public void ToXml(XmlWriter pXmlTextWriter) {
             //Init
@@ -191,16 +191,16 @@ namespace JalleRio.ZendeNia.Lib.Job.Setting.Section {
 
 
                     //--- Age of Audiofile
-                    if (pSettingNav.SelectSingleNode("//age") != null) {
-                        XPathNavigator pAgeNav = pSettingNav.SelectSingleNode("//age");
+                    if (pSettingNav.SelectSingleNode(".//age") != null) {
+                        XPathNavigator pAgeNav = pSettingNav.SelectSingleNode(".//age");
                         CheckAgeOfAudiofileEnabled = Boolean.Parse(pAgeNav.GetAttribute("enabled", string.Empty));
                         CheckAgeOfAudiofileMinutes = Int32.Parse(pAgeNav.GetAttribute("minutes", string.Empty));
                     }
 
 
                     //--- FileAction 
-                    if (pSettingNav.SelectSingleNode("//fileaction") != null) {
-                        XPathNavigator pActionFileNav = pSettingNav.SelectSingleNode("//fileaction");
+                    if (pSettingNav.SelectSingleNode(".//fileaction") != null) {
+                        XPathNavigator pActionFileNav = pSettingNav.SelectSingleNode(".//fileaction");
                         MinPlaytimeActionFileEnabled = Boolean.Parse(pActionFileNav.GetAttribute("enable", string.Empty));
                         MinPlaytimeActionFileEnabledAddSilenceFileTimeEnabled = Boolean.Parse(pActionFileNav.GetAttribute("silenceEnabled", string.Empty));
                         MinPlaytimeActionFileEnabledAddSilenceFileTimeMs = Int32.Parse(pActionFileNav.GetAttribute("silenceTime", string.Empty));

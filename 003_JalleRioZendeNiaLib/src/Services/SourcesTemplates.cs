@@ -156,6 +156,9 @@ namespace JalleRio.ZendeNia.Lib.Services
                 new SourceType() { AvailableFrom = null, AvailableUntil = null, ClassDefinitionRuntime = "JalleRio.ZendeNia.Lib.Job.Execution.Sources.ANPPlatform", ClassDefinitionUser = "JalleRio.ZendeNia.Win32.Forms.Jobs.UC.UCSourceTemplateANP", Enabled = true, Id = new Guid("07D22970-660E-4609-821A-D516DDDC0691"), MessageWhenAssemblyNotAvailable = "", Name = "ANP" },
                 new SourceType() { AvailableFrom = null, AvailableUntil = null, ClassDefinitionRuntime = "JalleRio.ZendeNia.Lib.Job.Execution.Sources.DATFilesExecute", ClassDefinitionUser = "JalleRio.ZendeNia.Win32.Forms.Jobs.UC.UCSourceTemplateDATFiles", Enabled = true, Id = new Guid("0BBE0709-BAA0-4BB1-82BD-1E5E0FDE97FB"), MessageWhenAssemblyNotAvailable = "", Name = "DAT Files" }
             };
+            if (!ApplicationConfiguration.DATFilesSupportEnabled)
+                foreach (SourceType lsource in AvailableSources.Where(s => s.Name == "DAT Files").ToList())
+                    AvailableSources.Remove(lsource);
         }
         #endregion
     }

@@ -1057,10 +1057,10 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
                     ButtonItemSourceHTTP.Checked = false;
                     ButtonItemSourceFTP.Checked = false;
                     ButtonItemSourceLocal.Checked = false;
+                    ChangeSource(Sources.xml);
 
                     // Returning true makes ButtonOK_Click stop without saving, so the user can
-                    // first fill in the XML source. Only the check marks are changed here;
-                    // _selectedsources keeps its old value until the XML source is clicked.
+                    // first fill in the XML source. The selected source is switched to XML here.
                     return true;
                 }
             }

@@ -404,6 +404,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.NewJobWizard
                         if (SourcesTemplates.AvailableSources.Count == 0)
                         {
                             DevComponents.DotNetBar.MessageBoxEx.Show(this, "Er zijn geen beschikbare audioleveranciers beschikbaar.", "Geen audioleveranciers.", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            this.wizardPageDescriptionSource.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
                             panelUCSource.Controls.Clear();
                             return;
                         }

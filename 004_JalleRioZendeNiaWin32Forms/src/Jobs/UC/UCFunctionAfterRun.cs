@@ -164,6 +164,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
                         lJobs.Remove(lSelected);
                     }
                     this.comboBoxSuccessRunJob.DataSource = lJobs;
+                    this.comboBoxSuccessRunJob.SelectedIndex = -1;
                     foreach (JalleRio.ZendeNia.Lib.Job.Setting.JobSettings lSetting in this.comboBoxSuccessRunJob.Items)
                     {
                         if (lSetting._generalsection.Guid == value)

@@ -131,9 +131,9 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs.UC
             }
             if (fbd.ShowDialog(this) == DialogResult.OK)
             {
-                // A path already in the list drops the selected entry instead of renaming it, so
-                // no path appears twice.
-                if (!ListBoxDestionationDirectorys.Items.Contains(fbd.SelectedPath))
+                // A path already held by another entry drops the selected entry instead of
+                // renaming it, so no path appears twice.
+                if (fbd.SelectedPath == fname || !ListBoxDestionationDirectorys.Items.Contains(fbd.SelectedPath))
                 {
                     ListBoxDestionationDirectorys.Items[ListBoxDestionationDirectorys.SelectedIndex] = fbd.SelectedPath;
                 }

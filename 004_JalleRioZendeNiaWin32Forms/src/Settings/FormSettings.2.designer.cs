@@ -21,12 +21,13 @@ namespace JalleRio.ZendeNia.Win32.Forms.Settings
 {
     public partial class FormSettings : Office2007Form
     {
-        #region Fields (4) 
+        #region Fields (5) 
 
         private UserConfigurationData _userdata;
         private delegate void InvShowSMSCreditDelegate(string Message);
         private delegate void AsyncGetSMSCredit();
         private bool _jobsWithDatAsSource;
+        private volatile string _smsTokenToCheck;
         #endregion Fields 
 
         #region Constructors (1) 
@@ -310,13 +311,14 @@ namespace JalleRio.ZendeNia.Win32.Forms.Settings
             // Check Account
             this.LabelSMSState.Text = "Opvragen SMS account status...";
 
+            this._smsTokenToCheck = this.TextBoxSMSToken.Text.Trim();
             AsyncGetSMSCredit credAsync = new AsyncGetSMSCredit(this.CheckSMSCreditAsync);
             credAsync.BeginInvoke(null, null);
         }
 
         private void CheckSMSCreditAsync()
         {
-            JalleRio.Lib.Classes.SMS.SMS smslib = new JalleRio.Lib.Classes.SMS.SMS(this.TextBoxSMSToken.Text.Trim());
+            JalleRio.Lib.Classes.SMS.SMS smslib = new JalleRio.Lib.Classes.SMS.SMS(this._smsTokenToCheck);
             SMSSendResult res = smslib.CheckOnCredit();
 
             if (res.ErrorCode != 1)

@@ -38,6 +38,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Converting
         public void Run()
         {
             // The work runs on a worker thread while this thread waits; Cancel aborts it.
+            this._exceptionduringprocess = null;
             this._runningthread = new System.Threading.Thread(this.RunAsync);
             this._runningthread.Start();
 
@@ -73,12 +74,21 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Converting
             // The result is first written beside the source with a "_" prefix, for example
             // "news.mp3" becomes "_news.mp3", and replaces the source only after encoding
             // finishes.
-            string tempDestinationFile = Path.Combine(Path.GetDirectoryName(this._sourceFile), "_" + Path.GetFileName(this._sourceFile));
-
-            // is destination exists? then delete it....
-            if (System.IO.File.Exists(tempDestinationFile))
+            string tempDestinationFile;
+            try
             {
-                System.IO.File.Delete(tempDestinationFile);
+                tempDestinationFile = Path.Combine(Path.GetDirectoryName(this._sourceFile), "_" + Path.GetFileName(this._sourceFile));
+
+                // is destination exists? then delete it....
+                if (System.IO.File.Exists(tempDestinationFile))
+                {
+                    System.IO.File.Delete(tempDestinationFile);
+                }
+            }
+            catch (Exception pE)
+            {
+                this._exceptionduringprocess = pE;
+                return;
             }
 
             // initialize BASS registration

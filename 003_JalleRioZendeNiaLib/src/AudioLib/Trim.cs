@@ -229,6 +229,10 @@ namespace JalleRio.ZendeNia.Lib.AudioLib
                 // stream.
                 return;
             }
+            catch(Exception ex)
+            {
+                ErrorMessage = "Fout bij opslaan audiobestand. " + ex.Message;
+            }
             finally
             {
                 if(chan != 0)

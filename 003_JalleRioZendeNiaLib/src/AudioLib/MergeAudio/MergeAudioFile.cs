@@ -219,7 +219,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.MergeAudio
 
             // Only the extension decides the output format. The MP3 conversion replaces the temp
             // file in place, so the later copy writes MP3 data to the destination.
-            if (Path.GetExtension(_destionationFile).IndexOf("mp3") > -1)
+            if (Path.GetExtension(_destionationFile).IndexOf("mp3", StringComparison.OrdinalIgnoreCase) > -1)
             {
                 Converting.ConvertAudioFormat c = new Converting.ConvertAudioFormat();
                 c.Format = Converting.Enums.FormatType.MP3;

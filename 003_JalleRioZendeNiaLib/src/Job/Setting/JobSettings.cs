@@ -287,12 +287,12 @@ namespace JalleRio.ZendeNia.Lib.Job.Setting
         }
 
         /// <summary>
-        /// The "//job" search takes the first job element anywhere under the navigator. Each
+        /// The ".//job" search takes the first job element under the navigator. Each
         /// section then reads relative to that element.
         /// </summary>
         public void ReadXml(XPathNavigator pXmlPathNav)
         {
-            XPathNavigator vXmljobNav = pXmlPathNav.SelectSingleNode("//job");
+            XPathNavigator vXmljobNav = pXmlPathNav.SelectSingleNode(".//job");
             this._generalsection.ReadXml(vXmljobNav);
             this._sourcesection.ReadXml(vXmljobNav);
             this._executionsection.ReadXml(vXmljobNav);

@@ -244,9 +244,9 @@ namespace JalleRio.ZendeNia.Lib.Job.Setting.Section
         /// </summary>
         public void ReadXml(XPathNavigator pXmlPathNav)
         {
-            // The "//audiodesign" search looks in the whole document, and the mode attribute is
+            // The ".//audiodesign" search looks under the navigator, and the mode attribute is
             // required. If the element or the attribute is missing, the parse throws.
-            XPathNavigator vXmpAudioDesignNav = pXmlPathNav.SelectSingleNode("//audiodesign");
+            XPathNavigator vXmpAudioDesignNav = pXmlPathNav.SelectSingleNode(".//audiodesign");
             this._audiodesignmode = (AudioDesignMode)Enum.Parse(typeof(AudioDesignMode), vXmpAudioDesignNav.GetAttribute("mode", String.Empty));
 
             // The split block is optional. When it is absent, the threshold and times keep their

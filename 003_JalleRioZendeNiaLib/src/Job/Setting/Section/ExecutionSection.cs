@@ -214,13 +214,13 @@ namespace JalleRio.ZendeNia.Lib.Job.Setting.Section
         }
 
         /// <summary>
-        /// "//execution" searches the whole document, but the later lookups are relative, so the
-        /// navigator must sit on the execution element's parent. A missing timeschema or xml
+        /// ".//execution" and the later lookups are relative, so the navigator must sit on the
+        /// execution element's parent. A missing timeschema or xml
         /// element returns null, and reading HasChildren on it throws.
         /// </summary>
         public void ReadXml(XPathNavigator pXmlPathNav)
         {
-            _execution = (ExecutionEnum)Enum.Parse(typeof(ExecutionEnum), pXmlPathNav.SelectSingleNode("//execution").GetAttribute("mode", string.Empty));
+            _execution = (ExecutionEnum)Enum.Parse(typeof(ExecutionEnum), pXmlPathNav.SelectSingleNode(".//execution").GetAttribute("mode", string.Empty));
 
             /// deserialize timeschema
             if (pXmlPathNav.SelectSingleNode("execution/timeschema").HasChildren)

@@ -29,6 +29,7 @@ namespace JalleRio.ZendeNia.Win32.Forms.Settings
         private bool _jobsWithDatAsSource;
         private SMSTelNumberConfigColl _smsTelNumbersAtStart;
         private EmailAdressesConfigColl _emailAdressesAtStart;
+        private volatile string _smsTokenToCheck;
         #endregion Fields 
 
         #region Constructors (1) 
@@ -325,13 +326,14 @@ namespace JalleRio.ZendeNia.Win32.Forms.Settings
             // Check Account
             LabelSMSState.Text = "Opvragen SMS account status...";
 
+            _smsTokenToCheck = TextBoxSMSToken.Text.Trim();
             AsyncGetSMSCredit credAsync = new AsyncGetSMSCredit(this.CheckSMSCreditAsync);
             credAsync.BeginInvoke(null, null);
         }
 
         private void CheckSMSCreditAsync()
         {
-            JalleRio.Lib.Classes.SMS.SMS smslib = new JalleRio.Lib.Classes.SMS.SMS(TextBoxSMSToken.Text.Trim());
+            JalleRio.Lib.Classes.SMS.SMS smslib = new JalleRio.Lib.Classes.SMS.SMS(_smsTokenToCheck);
             SMSSendResult res = smslib.CheckOnCredit();
 
             if (res.ErrorCode != 1)

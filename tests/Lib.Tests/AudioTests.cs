@@ -111,6 +111,14 @@ namespace JalleRio.ZendeNia.Lib.Tests
             AssertRange(0.77, 0.83, trim.StartCutPosition.TotalSeconds);
             AssertRange(4.27, 4.33, trim.EndCutPosition.TotalSeconds);
             AssertRange(3.47, 3.53, Measure(file).Duration);
+
+            // Sound that runs on to the end after a pause is kept whole.
+            file = Wav("doorlopend.wav", 44100, 2, Silence(1), Tone(2, 440), Silence(1), Tone(2, 550));
+            trim = new Trim { Audiofile = file, ThresholdDbBegin = -40, ThresholdDbEnd = -40, SilenceAddSecBefore = 0.2, SilenceAddSecEnd = 0.3 };
+            trim.Run();
+            Assert.False(trim.IsError, trim.ErrorMessage);
+            AssertRange(6.27, 6.33, trim.EndCutPosition.TotalSeconds);
+            AssertRange(5.17, 5.23, Measure(file).Duration);
         }
 
         [Fact]
@@ -194,6 +202,20 @@ namespace JalleRio.ZendeNia.Lib.Tests
             AssertRange(2.39, 2.61, result.Duration);
             Assert.True(result.ToneDb(880, 0.6, 0.9) > -12);
             Assert.True(result.ToneDb(220, 1.6, 2.3) > -12);
+        }
+
+        [Fact]
+        public void MixNewsStartsTheBackgroundWhenTheOpenerEndsDuringTheIntro()
+        {
+            string source = Wav("intro.wav", 44100, 2, Silence(0.5), Tone(4, 440), Silence(0.6), Tone(5, 550), Silence(0.5));
+            Measured result = Mix(source, mix =>
+            {
+                mix.SetMixFile(MixNewsPositions.Opener, Jingle("opener.wav", 44100, 2, 1, 880, 500));
+                mix.SetMixFile(MixNewsPositions.Background, Jingle("background.wav", 44100, 2, 20, 220));
+                mix.SetMixFile(MixNewsPositions.AfterAankondiging, Jingle("na.wav", 44100, 2, 1, 1000));
+            });
+
+            Assert.True(result.ToneDb(220, 1.5, 3.0) > -12);
         }
 
         [Fact]

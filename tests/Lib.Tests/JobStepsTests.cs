@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using JalleRio.ZendeNia.Lib.Configuration;
 using JalleRio.ZendeNia.Lib.General.Enums;
 using JalleRio.ZendeNia.Lib.Job.Execution;
@@ -73,6 +74,22 @@ namespace JalleRio.ZendeNia.Lib.Tests
                 Assert.Equal(1, mp3.Channels);
                 Assert.Equal(22050, mp3.Rate);
                 Assert.Equal(2.0, mp3.Duration, 1);
+            }
+        }
+
+        [Fact]
+        public void SplitJobDeliversEachItemUnderItsNumberInBothFolders()
+        {
+            string second = Path.Combine(Folder, "doel2");
+            JobSettings job = LocalJob("nieuws.wav", 2, Tone(5, 440), Silence(1.5), Tone(5, 550));
+            job.AudioDesignSection.AudioDesignMode = AudioDesignMode.SplitAudioItems;
+            job.DestionationSection.DestionationDirectories.Add(second);
+
+            AssertDone(Run(job, DateTime.Now));
+
+            foreach (string folder in new[] { Destination, second })
+            {
+                Assert.Equal(new[] { "nieuws_1.wav", "nieuws_2.wav" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(name => name));
             }
         }
 

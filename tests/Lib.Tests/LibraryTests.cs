@@ -37,6 +37,8 @@ namespace JalleRio.ZendeNia.Lib.Tests
             job.DestionationSection.DestionationDirectories.Add(@"/data/uit");
 
             Assert.True(JobAdmin.DefaultInstance.Save(job, out string error), error);
+            // A damaged job file beside it is passed over.
+            File.WriteAllText(Path.Combine(folder, "Kapot" + ApplicationConfiguration.JobFileExtensie), "<zendenia version=\"6.2");
 
             JobAdmin reread = new JobAdmin();
             Assert.Contains(reread.GetAvailableJobs(), j => j.GeneralSection.Guid == job.GeneralSection.Guid);

@@ -4,7 +4,7 @@
  * CM_CheckProtectionAlg1 and CM_CheckProtection answer 901 (licence could not be validated
  * on the web), never 0 and never 538/758; it writes no product key and every other call fails
  * (non-zero) with its out value zeroed. Only the functions CopyMinder.cs imports are here.
- * Built by 002_JalleRio/JalleRio.ZendeNia.Win32.Professional.csproj with gcc into the output
+ * Built by JalleRio.ZendeNia.Win32.Professional/JalleRio.ZendeNia.Win32.Professional.csproj with gcc into the output
  * folder as cm.dll.
  */
 

@@ -798,7 +798,6 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
         /// <param name="e"></param>
         private void ButtonItemSourceFTP_Click(object sender, EventArgs e)
         {
-            ButtonItem btn = (ButtonItem)sender;
             ChangeSource(Sources.ftp);
 
             ShowUC((UserControl)((ButtonItem)sender).Tag);
@@ -811,7 +810,6 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
         /// <param name="e"></param>
         private void ButtonItemSourceHTTP_Click(object sender, EventArgs e)
         {
-            ButtonItem btn = (ButtonItem)sender;
             ChangeSource(Sources.http);
 
             ShowUC((UserControl)((ButtonItem)sender).Tag);
@@ -824,7 +822,6 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
         /// <param name="e"></param>
         private void ButtonItemSourceLocal_Click(object sender, EventArgs e)
         {
-            ButtonItem btn = (ButtonItem)sender;
             ChangeSource(Sources.local);
 
             ShowUC((UserControl)((ButtonItem)sender).Tag);
@@ -837,7 +834,6 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
         /// <param name="e"></param>
         private void ButtonItemSourceXML_Click(object sender, EventArgs e)
         {
-            ButtonItem btn = (ButtonItem)sender;
             ChangeSource(Sources.xml);
 
             ShowUC((UserControl)((ButtonItem)sender).Tag);
@@ -872,7 +868,6 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
         /// <param name="e"></param>
         private void ButtonItemAudioDesign_Click(object sender, EventArgs e)
         {
-            ButtonItem btn = (ButtonItem)sender;
             ShowUC((UserControl)((ButtonItem)sender).Tag);
         }
 

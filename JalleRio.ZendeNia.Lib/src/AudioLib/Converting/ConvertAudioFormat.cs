@@ -90,7 +90,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Converting
             }
 
             BassNet.Registration("info@example.com", "YOUR_BASS_REGISTRATION_KEY");
-            if (!Bass.BASS_Init(0, 44100, BASSInit.BASS_DEFAULT, IntPtr.Zero))
+            if (!Bass.BASS_Init(0, Constants.DefaultSampleRateBassInit, BASSInit.BASS_DEFAULT, IntPtr.Zero))
             {
                 if (BASSLatestError() != "BASS_ERROR_ALREADY")
                 {

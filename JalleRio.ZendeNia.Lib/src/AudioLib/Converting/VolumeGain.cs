@@ -101,7 +101,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Converting
             int sourceHandle = 0;               // Handle of the stream to encode
 
             // initialize default audio device (needed before Bass Encode is used!)
-            if (!Bass.BASS_Init(0, 44100, Un4seen.Bass.BASSInit.BASS_DEFAULT, IntPtr.Zero))
+            if (!Bass.BASS_Init(0, Constants.DefaultSampleRateBassInit, Un4seen.Bass.BASSInit.BASS_DEFAULT, IntPtr.Zero))
             {
                 // already initialized? -> OK
                 if (BassFunctions.BASSLatestError() != Un4seen.Bass.BASSError.BASS_ERROR_ALREADY.ToString())

@@ -76,7 +76,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.MergeAudio
             BassNet.Registration("info@example.com", "YOUR_BASS_REGISTRATION_KEY");
             // BASS_Init fails with BASS_ERROR_ALREADY when BASS is already initialised, and that
             // case is allowed through. Note that the finally block calls BASS_Free anyway.
-            if (!Bass.BASS_Init(0, 44100, BASSInit.BASS_DEFAULT, IntPtr.Zero))
+            if (!Bass.BASS_Init(0, Support.Constants.DefaultSampleRateBassInit, BASSInit.BASS_DEFAULT, IntPtr.Zero))
             {
                 if (BASSLatestError() != "BASS_ERROR_ALREADY")
                 {

@@ -218,7 +218,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.NewsSplit
 
             // An already initialised BASS is accepted, since earlier runs in the same process
             // leave it initialised.
-            if (!Bass.BASS_Init(0, 44100, BASSInit.BASS_DEFAULT, IntPtr.Zero))
+            if (!Bass.BASS_Init(0, Constants.DefaultSampleRateBassInit, BASSInit.BASS_DEFAULT, IntPtr.Zero))
             {
                 if (BassFunctions.BASSLatestError() != "BASS_ERROR_ALREADY")
                 {

@@ -589,7 +589,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
                             // A BASS_ERROR_ALREADY failure means another job already set Bass up,
                             // and the work continues. The FLAC plugin is loaded only by the call
                             // that actually set Bass up.
-                            if (!Bass.BASS_Init(0, 44100, BASSInit.BASS_DEVICE_DEFAULT,
+                            if (!Bass.BASS_Init(0, AudioLib.Support.Constants.DefaultSampleRateBassInit, BASSInit.BASS_DEVICE_DEFAULT,
                                 IntPtr.Zero))
                             {
                                 if (!Bass.BASS_ErrorGetCode().ToString().Equals("BASS_ERROR_ALREADY"))

@@ -118,7 +118,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Mix.MixNews
 
       try
       {
-        if (!Bass.BASS_Init(0, 44100, BASSInit.BASS_DEVICE_DEFAULT, IntPtr.Zero) && BassFunctions.BASSLatestError() != "BASS_ERROR_ALREADY")
+        if (!Bass.BASS_Init(0, Constants.DefaultSampleRateBassInit, BASSInit.BASS_DEVICE_DEFAULT, IntPtr.Zero) && BassFunctions.BASSLatestError() != "BASS_ERROR_ALREADY")
           throw new ApplicationException("BASS Initialization failed: " + BassFunctions.BASSLatestError());
 
         #region Check of it van toepassing is om het bestand te splitsen

@@ -1048,10 +1048,6 @@ namespace JalleRio.ZendeNia.Win32.Forms.Jobs
                 if (MessageBox.Show(this, "U hebt gegevens ingevoerd voor direct uitvoeren bij een nieuw bronbestand." + Environment.NewLine + Environment.NewLine + "Om deze mogelijkheid in te schakelen, dient u als bron te kiezen voor 'XML'. Tevens dient u hiervoor de benodigde gegevens in te voeren." + Environment.NewLine + Environment.NewLine + "Wilt u dit alsnog doen?", "Waarschuwing", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     MessageBox.Show(this, "De bron voor dit opdracht is gewijzigd naar XML.", "Let op", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    ButtonItemSourceXML.Checked = true;
-                    ButtonItemSourceHTTP.Checked = false;
-                    ButtonItemSourceFTP.Checked = false;
-                    ButtonItemSourceLocal.Checked = false;
                     ChangeSource(Sources.xml);
 
                     // Returning true makes ButtonOK_Click stop without saving, so the user can

@@ -199,7 +199,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.NewsSplit
             {
                 try
                 {
-                    if (!fi.Name.Equals(Path.GetFileName(_sourcefile), StringComparison.CurrentCultureIgnoreCase) && IsSplitOutputName(fi.Name, Path.GetFileNameWithoutExtension(_sourcefile)))
+                    if (IsSplitOutputName(fi.Name, Path.GetFileNameWithoutExtension(_sourcefile)))
                     {
                         if ((DateTime.Now - fi.CreationTime).TotalHours >= 1)
                         {

@@ -86,6 +86,11 @@ namespace JalleRio.ZendeNia.Lib.Configuration
         public static string XmlDataDocumentDirectory { get; set; } = Path.Combine(_localDirectory, "XmlData");
 
         /// <summary>
+        /// The host key each SFTP server showed at its first connection, one "host:port key" line a server.
+        /// </summary>
+        public static string KnownHostsFile { get; set; } = Path.Combine(_localDirectory, "known_hosts");
+
+        /// <summary>
         /// Null: the FTP library's default (AutoPassive).
         /// </summary>
         public static System.Net.FtpClient.FtpDataConnectionType? FTPMode { get; set; }

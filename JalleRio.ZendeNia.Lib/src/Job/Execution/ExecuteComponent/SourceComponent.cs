@@ -507,6 +507,10 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                             throw _ftpException;
                         }
                     }
+                    catch (CancelExecption ce)
+                    {
+                        throw ce;
+                    }
                     catch (Exception ex)
                     {
                         clientftp.Dispose();
@@ -655,6 +659,7 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
                     using (Renci.SshNet.SftpClient clientsftp = new(new Renci.SshNet.ConnectionInfo(hostname, port, username, new Renci.SshNet.PasswordAuthenticationMethod(username, password), new Renci.SshNet.PrivateKeyAuthenticationMethod("rsa.key", Array.Empty<Renci.SshNet.PrivateKeyFile>()))))
                     {
                         EventMessageFromComponentEvent(this, TypeEventMessage.DisplayEvent | TypeEventMessage.DiagnosticMessage, "Verbinding maken met server (SFTP)...");
+                        clientsftp.HostKeyReceived += (sender, e) => e.CanTrust = ValidateHostKey($"{hostname}:{port}", e.HostKeyName + " " + Convert.ToBase64String(e.HostKey));
 
                         try
                         {
@@ -988,6 +993,26 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.ExecuteComponent
             // Any policy error, such as a name mismatch or an untrusted chain, rejects the
             // connection.
             return sslPolicyErrors == SslPolicyErrors.None;
+        }
+
+        /// <summary>
+        /// Verification of the SFTP server's host key: the key a server shows at its first
+        /// connection is kept in the known hosts file, and later connections to that host and port
+        /// are trusted only with that same key.
+        /// </summary>
+        /// <param name="host">host:port of the server</param>
+        /// <param name="key">key type and key of the server</param>
+        /// <returns>true when the key is the one kept for the server, or the server is new</returns>
+        private static bool ValidateHostKey(string host, string key)
+        {
+            string file = Configuration.ApplicationConfiguration.KnownHostsFile;
+            string known = File.Exists(file) ? File.ReadAllLines(file).FirstOrDefault(a => a.StartsWith(host + " ")) : null;
+            if (known == null)
+            {
+                File.AppendAllText(file, $"{host} {key}{Environment.NewLine}");
+                return true;
+            }
+            return known == $"{host} {key}";
         }
 
         /// <summary>

@@ -150,7 +150,7 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Converting
                 int compressorChannel = Bass.BASS_ChannelSetFX(sourceHandle, BASSFXType.BASS_FX_DX8_COMPRESSOR, 1);
                 if (compressorChannel == 0)
                 {
-                    var iC = Bass.BASS_ErrorGetCode();
+                    throw new ApplicationException("BASS Setting compressor failed: " + BassFunctions.BASSLatestError());
                 }
 
                 // The compressor is attached to the source stream, so the data the encoder
@@ -212,6 +212,12 @@ namespace JalleRio.ZendeNia.Lib.AudioLib.Converting
                 // time.
                 sourceHandle = 0;
 
+                // A cancelled run leaves the source as it was and drops the partial output.
+                if (this._cancel)
+                {
+                    File.Delete(tempDestinationFile);
+                    return;
+                }
 
                 // delete previous file
                 File.Delete(this._sourceFile);

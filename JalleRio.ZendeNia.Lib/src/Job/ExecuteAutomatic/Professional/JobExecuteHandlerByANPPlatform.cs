@@ -45,6 +45,7 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
         private DateTime _firsterror = DateTime.MinValue;
 
         private bool _stopimmedialty;
+        private volatile bool _elapsedbusy;
         /// <summary>
         /// Matched against ClassDefinitionRuntime of the available sources and then loaded with
         /// Type.GetType. It must stay equal to the full name of the ANPPlatform class.
@@ -130,9 +131,11 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
         {
             this._tmr.Stop();
             this._stopimmedialty = true;
-            // Waits while pumping UI messages. This only helps when called on the UI thread, where
-            // blocking would hold up handlers that marshal back to it.
-            while (this._tmr.Enabled)
+            this._isstarted = false;
+            // Waits until a poll that is already running has ended, pumping UI messages. This only
+            // helps when called on the UI thread, where blocking would hold up handlers that
+            // marshal back to it.
+            while (this._elapsedbusy)
             {
                 System.Windows.Forms.Application.DoEvents();
             }
@@ -141,6 +144,7 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
 
         private void _tmr_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
+            this._elapsedbusy = true;
             try
             {
                 if (_stopimmedialty)
@@ -203,6 +207,7 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
                             this.WaitingEventMessageJobEvent(this, this._job, TypeEventMessage.DisplayEvent | TypeEventMessage.Error | TypeEventMessage.DiagnosticMessage, this._sourcetype.MessageWhenAssemblyNotAvailable);
                             // Returns without restarting the timer, so polling stops until Start
                             // is called again.
+                            this._isstarted = false;
                             return;
                         }
 
@@ -322,8 +327,14 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
             catch (Exception ex)
             {
                 this.WaitingEventMessageJobEvent(this, this._job, TypeEventMessage.Error | TypeEventMessage.DiagnosticMessage, string.Format("Problem met aftelproces: {0}. Neem contact op met JalleRio.", ex.Message));
-                // After an unexpected exception the timer is not restarted, so polling stops.
+                // After an unexpected exception the timer is not restarted, so polling stops until
+                // Start is called again.
+                this._isstarted = false;
                 return;
+            }
+            finally
+            {
+                this._elapsedbusy = false;
             }
             if (!_stopimmedialty)
             {

@@ -161,6 +161,7 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
         public void StopImmediatly()
         {
             DATFilesProcess.DefaulRunningInstance.StopDatFilesProcess(_job.GeneralSection.Guid);
+            _isstarted = false;
         }
 
         /// <summary>

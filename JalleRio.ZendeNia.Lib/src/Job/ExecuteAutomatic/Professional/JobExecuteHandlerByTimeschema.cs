@@ -106,12 +106,13 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
         }
 
         /// <summary>
-        /// Every tick returns at once without raising any events, but the timer keeps restarting
-        /// itself.
+        /// The next tick returns at once without raising any events or restarting the timer; a
+        /// later Start schedules again.
         /// </summary>
         public void StopImmediatly()
         {
             _stopimmedialty = true;
+            _isstarted = false;
             _previouswaitingmessage = string.Empty;
         }
 

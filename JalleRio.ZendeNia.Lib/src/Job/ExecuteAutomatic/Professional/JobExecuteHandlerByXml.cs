@@ -77,6 +77,7 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
             // Set before the first check so the direct call below does not take the "not started"
             // path.
             _isstarted = true;
+            _stopimmedialty = false;
             _errormess = string.Empty;
 
             if (_job.ExecutionSection.ExecutionMethod == ExecutionEnum.XmlUpdate)
@@ -107,9 +108,9 @@ namespace JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional
         /// </summary>
         public void StopImmediatly()
         {
-            // Once set, it is never cleared, so this handler cannot be restarted; the next tick
-            // returns without restarting the timer.
+            // The next tick returns without restarting the timer; a later Start polls again.
             _stopimmedialty = true;
+            _isstarted = false;
             _previouswaitingmessage = string.Empty;
         }
 

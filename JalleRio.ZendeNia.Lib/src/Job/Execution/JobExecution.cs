@@ -73,8 +73,8 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
 
         public void StartExecuting(DateTime pTimeExecute, StartTrigger startTrigger)
         {
-            // A run that is still active makes a second start a no-op. The flag is cleared only at
-            // the end of WatchDog.
+            // A run that is still active makes a second start a no-op. The flag is cleared at the
+            // end of WatchDog, or when the start fails on the directories.
             if (_jobwatchdogbusy) return;
 
             _jobwatchdogbusy = true;
@@ -84,11 +84,14 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
             _statusexecuting = StatusExecutionEnum.Busy;
             LicenseRegister.IsRegistered();
             StartTrigger = startTrigger;
-            // Missing directories stop the start before any thread is created; the job keeps the
-            // Busy status.
+            // Missing directories stop the start before any thread is created; the status stays
+            // Busy, but the busy flag is cleared, so a later start tries again.
             string ensuredirectories = Main.EnsureAllDirectories();
             if (!string.IsNullOrEmpty(ensuredirectories))
+            {
+                _jobwatchdogbusy = false;
                 throw new ApplicationException(ensuredirectories);
+            }
 
             // The watchdog thread starts the worker and supervises it, so timeouts can abort the
             // worker while the watchdog itself carries on.
@@ -824,9 +827,13 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
                                     ex.Message);
                             }
 
-                        // Bass is released after each try. A later try, or another job, will set
-                        // it up again through BASS_Init.
-                        Bass.BASS_Free();
+                        // Bass is released after each try, under the lock that the other jobs
+                        // hold while they use it. A later try, or another job, will set it up
+                        // again through BASS_Init.
+                        lock (LockObject)
+                        {
+                            Bass.BASS_Free();
+                        }
                     }
 
                     // Only errors and timeouts lead to another try. Invalid input, success and

@@ -108,14 +108,13 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.Sources
         }
 
         /// <summary>
-        /// A missing key yields "ANP", not null. A job without a "selectedby" setting would
-        /// therefore fail Enum.Parse in Init, because "ANP" is not a SelectedBy member.
+        /// A missing key yields null, so Init selects by name and no credential is sent for it.
         /// </summary>
         private string getSettingValue(string key)
         {
             if(_jobsettings.SourceSection.TemplateSettingsGet.ContainsKey(key) == false)
             {
-                return "ANP";
+                return null;
             }
             return _jobsettings.SourceSection.TemplateSettingsGet[key];
         }
@@ -442,15 +441,23 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution.Sources
             }
 
             EventMessages.Invoke(this, TypeEventMessage.DisplayEvent, "Opslaan audiobestand naar opslag...");
-            // FileMode.Create truncates, so the cache always holds the last complete download
-            // only.
-            using (var ms = new FileStream(_fullpathcachefile, FileMode.Create, FileAccess.Write))
+            try
             {
-                ms.Write(e.Result, 0, e.Result.Length);
-                ms.Close();
-            }
+                // FileMode.Create truncates, so the cache always holds the last complete download
+                // only.
+                using (var ms = new FileStream(_fullpathcachefile, FileMode.Create, FileAccess.Write))
+                {
+                    ms.Write(e.Result, 0, e.Result.Length);
+                    ms.Close();
+                }
 
-            _jobexecutedata.Files[0].DestionationFile = Path.GetFileName(distribution.ClientFilename);
+                _jobexecutedata.Files[0].DestionationFile = Path.GetFileName(distribution.ClientFilename);
+            }
+            catch (Exception ex)
+            {
+                // Reported by Download, like a failed download.
+                _exceptiondownload = ex;
+            }
             _busyhandledownload = false;
         }
         private static string ReadDistributionData(string apikey, string username, string password, Services service)

@@ -237,9 +237,15 @@ namespace JalleRio.ZendeNia.Lib.Job.Execution
       }
 
       var RadioXML = new XmlDocument();
-      // LoadXml is outside any try, so malformed XML throws to the caller instead of returning
-      // false.
-      RadioXML.LoadXml(XmlString);
+      try
+      {
+        RadioXML.LoadXml(XmlString);
+      }
+      catch (XmlException Ex)
+      {
+        ErrorMessage = string.Format("Inlezen XML data mislukt. {0}", Ex.Message);
+        return false;
+      }
       var item = RadioXML.SelectSingleNode(Job.SourceSection.XmlXPathAudioFile);
       if (item == null)
       {

@@ -5,6 +5,7 @@ using System.Threading;
 using JalleRio.ZendeNia.Lib.Configuration;
 using JalleRio.ZendeNia.Lib.General.Enums;
 using JalleRio.ZendeNia.Lib.Job.ExecuteAutomatic.Professional;
+using JalleRio.ZendeNia.Lib.Job.Execution;
 using JalleRio.ZendeNia.Lib.Job.Execution.Sources;
 using JalleRio.ZendeNia.Lib.Job.Setting;
 using JalleRio.ZendeNia.Lib.Job.Setting.Section;
@@ -24,7 +25,7 @@ namespace JalleRio.ZendeNia.Lib.Tests
         public ANPPlatformTests()
         {
             int port = new Uri(ConfigurationManager.AppSettings["ANWB.Server"]).Port;
-            StartServer("/usr/bin/python3", $"\"{Path.Combine(RepositoryRoot(), "stubs", "ANPPlatform", "anpplatform.py")}\" --folder \"{SourceFolder}\" --port {port} --key {ApiKey}", port);
+            StartServer("/usr/bin/python3", $"\"{Path.Combine(RepositoryRoot(), "stubs", "ANPPlatform", "anpplatform.py")}\" --folder \"{SourceFolder}\" --port {port} --key {ApiKey} --user omroep:geheim", port);
             // The platform list is held for three seconds after a read; wait it out so each test reads its own platform.
             Thread.Sleep(3100);
         }
@@ -38,6 +39,30 @@ namespace JalleRio.ZendeNia.Lib.Tests
             SetTemplate(job, ANPPlatform.ANWB_TEMPLATEID, ANPPlatform.ANWB_TEMPLATENAME, "Nieuws.wav", ANPPlatform.SelectedBy.ClientFilename);
 
             AssertDelivered(Run(job, DateTime.Now), "Nieuws.wav");
+
+            // A job with an account and without key or selection settings logs in with the account and selects by name.
+            JobSettings account = NewJob(SourceEnum.Template);
+            account.SourceSection.TemplateId = ANPPlatform.ANWB_TEMPLATEID;
+            account.SourceSection.TemplateDescription = ANPPlatform.ANWB_TEMPLATENAME;
+            account.SourceSection.TemplateSettingsAdd("username", "omroep");
+            account.SourceSection.TemplateSettingsAdd("password", "geheim");
+            account.SourceSection.TemplateSettingsAdd("bulletin", "Nieuws");
+            File.Delete(Path.Combine(Destination, "Nieuws.wav"));
+            AssertDelivered(Run(account, DateTime.Now), "Nieuws.wav");
+
+            // A cache file that cannot be written fails the job.
+            JobSettings unwritable = NewJob(SourceEnum.Template);
+            SetTemplate(unwritable, ANPPlatform.ANWB_TEMPLATEID, ANPPlatform.ANWB_TEMPLATENAME, "Nieuws.wav", ANPPlatform.SelectedBy.ClientFilename);
+            string cache = ANPPlatform.GetCacheFile(unwritable.GeneralSection.Guid);
+            Directory.CreateDirectory(cache);
+            try
+            {
+                Assert.Equal(StatusExecutionEnum.FinishedWithError, Run(unwritable, DateTime.Now).StatusExecuting);
+            }
+            finally
+            {
+                Directory.Delete(cache);
+            }
         }
 
         [Fact]
@@ -68,6 +93,9 @@ namespace JalleRio.ZendeNia.Lib.Tests
                 handler.JobIsBusyEvent += (sender, j, busy) => { };
                 try
                 {
+                    // Stopped at once and started again, the handler polls again.
+                    Assert.True(handler.Start(), handler.ErrorMessage);
+                    handler.StopImmediatly();
                     Assert.True(handler.Start(), handler.ErrorMessage);
                     Publish("Nieuws_0800.wav", Wave, DateTime.Now.AddMinutes(-2));
                     Assert.True(fired.WaitOne(TimeSpan.FromSeconds(60)));

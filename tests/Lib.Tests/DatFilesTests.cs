@@ -45,6 +45,9 @@ namespace JalleRio.ZendeNia.Lib.Tests
                 automatic.WaitingEventMessageJobEvent += (sender, settings, type, message) => { lock (Messages) Messages.Add(message); };
                 automatic.ExecuteJobDatEvent += (sender, settings, datFile) => started = datFile;
                 automatic.AddJobAndRun(job);
+                // Stopped at once and started again, the job's handler watches the folder again.
+                automatic.StopImmedialty();
+                automatic.Start(job);
                 File.WriteAllLines(Path.Combine(profile.DATFolder, name), lines);
 
                 DateTime end = DateTime.Now.AddSeconds(10);

@@ -195,7 +195,9 @@ namespace JalleRio.ZendeNia.Lib.Tests
 
                 for (int change = 1; change <= 2; change++)
                 {
-                    // After the run the main window starts the job's handler again.
+                    // After the run the main window starts the job's handler again; stopped at once in between, it
+                    // polls all the same.
+                    automatic.StopImmedialty();
                     automatic.Start(job);
                     Assert.False(_fired.WaitOne(TimeSpan.FromSeconds(2)), "Zelfde versie opnieuw uitgevoerd.");
                     Served["/feed.xml"] = Feed(version.AddHours(change));

@@ -84,7 +84,15 @@ namespace JalleRio.ZendeNia.Lib.Tests
                         }
                     };
                     user.Start();
-                    execution.StartExecuting(time, StartTrigger.Manual);
+                    try
+                    {
+                        execution.StartExecuting(time, StartTrigger.Manual);
+                    }
+                    catch (ApplicationException ex)
+                    {
+                        // The main window reports a start that fails.
+                        lock (Messages) Messages.Add(ex.Message);
+                    }
                 }
             });
             window.SetApartmentState(ApartmentState.STA);
@@ -323,6 +331,23 @@ namespace JalleRio.ZendeNia.Lib.Tests
             JobSettings job = FtpJobByHost("FTP", port, Password, "/ftp.wav");
 
             AssertDelivered(Run(job, DateTime.Now), "ftp.wav");
+
+            // Cancelled while the connect to a server that has not answered yet is pending, the job ends as cancelled.
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            JobExecution cancelled = new JobExecution(FtpJobByHost("FTP", ((IPEndPoint)silent.LocalEndpoint).Port, Password, "/ftp.wav"), Guid.Empty, null);
+            new Thread(() =>
+            {
+                // The server closes the connection after the cancel, which ends the connect.
+                using (silent.AcceptTcpClient())
+                {
+                    cancelled.Cancel();
+                }
+            }) { IsBackground = true }.Start();
+
+            Assert.Equal(StatusExecutionEnum.Cancelled, Run(cancelled, DateTime.Now).StatusExecuting);
+            Assert.Empty(cancelled.ErrorMessage);
+            silent.Stop();
         }
 
         [Fact]
@@ -368,8 +393,24 @@ namespace JalleRio.ZendeNia.Lib.Tests
             File.WriteAllBytes(file, Wave);
             int port = StartSftp();
             JobSettings job = FtpJobByHost("SFTP", port, Password, file);
+            string knownhosts = ApplicationConfiguration.KnownHostsFile;
+            ApplicationConfiguration.KnownHostsFile = Path.Combine(Folder, "known_hosts");
+            try
+            {
+                AssertDelivered(Run(job, DateTime.Now), "sftp.wav");
 
-            AssertDelivered(Run(job, DateTime.Now), "sftp.wav");
+                // The server's key is kept at the first connection; another key for that host and port is refused.
+                Assert.StartsWith($"127.0.0.1:{port} ssh-ed25519 ", File.ReadAllText(ApplicationConfiguration.KnownHostsFile));
+                File.WriteAllText(ApplicationConfiguration.KnownHostsFile, $"127.0.0.1:{port} ssh-ed25519 {Convert.ToBase64String(new byte[51])}\n");
+                File.Delete(Path.Combine(Destination, "sftp.wav"));
+                JobExecution refused = Run(job, DateTime.Now);
+                Assert.Equal(StatusExecutionEnum.FinishedWithError, refused.StatusExecuting);
+                Assert.False(File.Exists(Path.Combine(Destination, "sftp.wav")));
+            }
+            finally
+            {
+                ApplicationConfiguration.KnownHostsFile = knownhosts;
+            }
         }
 
         [Theory]
@@ -385,6 +426,30 @@ namespace JalleRio.ZendeNia.Lib.Tests
 
             AssertDelivered(Run(job, DateTime.Now), "lokaal.wav");
             Assert.Equal(!delete, File.Exists(file));
+        }
+
+        [Fact]
+        public void JobThatCannotMakeItsFoldersStartsAgainLater()
+        {
+            string file = Path.Combine(SourceFolder, "lokaal.wav");
+            File.WriteAllBytes(file, Wave);
+            JobSettings job = NewJob(SourceEnum.LocalNetwork);
+            job.SourceSection.File = file;
+            JobExecution execution = new JobExecution(job, Guid.Empty, null);
+            // A file stands where the temporary folder is to be made.
+            string temporary = ApplicationConfiguration.TemporaryDirectory;
+            ApplicationConfiguration.TemporaryDirectory = Path.Combine(file, "temp");
+            try
+            {
+                Run(execution, DateTime.Now);
+            }
+            finally
+            {
+                ApplicationConfiguration.TemporaryDirectory = temporary;
+            }
+            Assert.Contains("Kan temporary folder niet aanmaken: " + Path.Combine(file, "temp"), Messages);
+
+            AssertDelivered(Run(execution, DateTime.Now), "lokaal.wav");
         }
 
         [Fact]
@@ -410,6 +475,12 @@ namespace JalleRio.ZendeNia.Lib.Tests
             JobExecution missing = Run(job, DateTime.Now);
             Assert.Equal(StatusExecutionEnum.FinishedWithError, missing.StatusExecuting);
             Assert.Contains("Bestand op FTP server is niet gevonden", missing.ErrorMessage);
+
+            // A feed that is no XML fails the job with the read error.
+            Served["/feed.xml"] = Encoding.UTF8.GetBytes("Onderhoud");
+            JobExecution broken = Run(job, DateTime.Now);
+            Assert.Equal(StatusExecutionEnum.FinishedWithError, broken.StatusExecuting);
+            Assert.Contains("Inlezen XML data mislukt", broken.ErrorMessage);
         }
     }
 
